@@ -1,0 +1,26 @@
+using System;
+
+namespace TelvaTor
+{
+    class NetflowAnalyzerApp : NetflowAnalyzerParent, INetflowAnalyzer
+    {
+        #region INetflowAnalyzer 成员
+
+        public void GetRecords(string strTableName, string strCondition)
+        {
+            this.dt.Clear();
+            string strSql;
+            if (!string.IsNullOrEmpty(GetIpsGroup()))
+            {
+                strCondition += " AND src_ip not in " + GetIpsGroup() 
+                    + " AND dst_ip not in " + GetIpsGroup();
+            }
+            strSql = String.Format("SELECT dst_port,protocol,sum(in_bytes) as in_bytes,min(start_time) as start_time FROM {0} "
+                + " WHERE {1} GROUP BY dst_port,protocol ORDER BY in_bytes desc", strTableName, strCondition);
+            
+            this.dt = this._dbAgent.ExeQuery(strSql);
+        }
+
+        #endregion
+    }
+}
