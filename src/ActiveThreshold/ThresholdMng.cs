@@ -758,8 +758,8 @@ namespace TelvaTor.ActiveThreshold
                                         "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today + "','yyyy-MM-dd HH24:MI:SS')" + sql + " order by start_time";
                 dtDate = oraAgent.ExeQuery(querySql);
                 int ln = 0;
-                IList<decimal> lstpim = new List<decimal>();
-                IList<decimal> lstpim1 = new List<decimal>();
+                List<decimal> lstpim = new List<decimal>();
+                List<decimal> lstpim1 = new List<decimal>();
                 // i runs from 1 to 288, one pass per 5-minute slot of a 24-hour day (24·60/5 =
                 // 288). For each day, slot i covers the time from day + 5·(i−1) minutes to day +
                 // 5·i minutes. For example, i = 13 covers 01:00 to 01:05.

@@ -1,0 +1,54 @@
+// The start: does the host program's part for the plug-in and no more (see README).
+// Host.exe <FunIndex> [argument] shows what ClsGeneralInterface.FunGeneralInterface returns;
+// Host.exe <class name> opens a public form or control of the plug-in that no FunIndex reaches.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using MetarCommonSupport;
+using TelvaTor;
+
+namespace Host
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Form main = new Form { Text = "Host", IsMdiContainer = true, Width = 1280, Height = 900 };
+            ClsCommonVar.MainForm = main;
+            ClsGeneralInterface plugin = new ClsGeneralInterface();
+            plugin.SetComponentArray(new IFunGeneralInterface[] { plugin, plugin });
+            main.Shown += delegate { if (args.Length > 0) Open(main, plugin, args); };
+            Application.Run(main);
+        }
+
+        static void Open(Form main, ClsGeneralInterface plugin, string[] args)
+        {
+            object shown;
+            int funIndex;
+            if (int.TryParse(args[0], out funIndex))
+            {
+                string error;
+                plugin.FunGeneralInterface("", funIndex, args.Length > 1 ? args[1] : null, out shown, out error);
+                if (!string.IsNullOrEmpty(error)) MessageBox.Show(error, "Host");
+            }
+            else
+            {
+                Type type = typeof(ClsGeneralInterface).Assembly.GetTypes().First(t => t.Name == args[0]);
+                shown = Activator.CreateInstance(type);
+            }
+            Form form = shown as Form;
+            if (form == null && shown is Control)
+            {
+                form = new Form { Text = shown.GetType().Name, Width = 1100, Height = 750 };
+                ((Control)shown).Dock = DockStyle.Fill;
+                form.Controls.Add((Control)shown);
+            }
+            if (form == null) return;
+            form.MdiParent = main;
+            form.WindowState = FormWindowState.Maximized;
+            form.Show();
+        }
+    }
+}
