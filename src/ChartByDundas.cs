@@ -345,10 +345,10 @@ namespace TelvaTor
 
                             this.dundasChart.Series[strSeriesLegend].ChartType = strDundasChartType;
                             // 设置点的格式样式
-                            this.dundasChart.Series[strSeriesLegend].Color = ChartColor.ChartColorList[i_filed];
+                            this.dundasChart.Series[strSeriesLegend].Color = ChartColor.ChartColorList[i_filed % ChartColor.ChartColorList.Length];
 
                             // 设置点的边框样式  线的颜色
-                            this.dundasChart.Series[strSeriesLegend].BorderColor = ChartColor.ChartColorList[i_filed];
+                            this.dundasChart.Series[strSeriesLegend].BorderColor = ChartColor.ChartColorList[i_filed % ChartColor.ChartColorList.Length];
 
 
                             this.dundasChart.Series[strSeriesLegend].ToolTip = "#VALX{yyyy-MM-dd HH:mm}\r\n#VALY";
@@ -362,7 +362,7 @@ namespace TelvaTor
 
                             strLegendName = object1.Value.ToString() + "\r\n" + perfDesc.Caption;
 
-                            this.dundasChart.Legends[strAreaName].CustomItems.Add(ChartColor.ChartColorList[i_filed], strLegendName);
+                            this.dundasChart.Legends[strAreaName].CustomItems.Add(ChartColor.ChartColorList[i_filed % ChartColor.ChartColorList.Length], strLegendName);
 
 
                             string tag = String.Format("$$ObjId={0}$$ParaName={1}$$UserLabel={2}", strObjID, strAreaName
@@ -415,7 +415,7 @@ namespace TelvaTor
                             this.dundasChart.Series[strTopName].Color = System.Drawing.Color.FromArgb(51, 102, 255);
 
                             // 设置点的边框样式  线的颜色
-                            this.dundasChart.Series[strTopName].BorderColor = ChartColor.ChartColorList[i_filed];
+                            this.dundasChart.Series[strTopName].BorderColor = ChartColor.ChartColorList[i_filed % ChartColor.ChartColorList.Length];
 
                             this.dundasChart.Series[strTopName].ToolTip = "#VALX{yyyy-MM-dd HH:mm}\r\n#VALY";
                             this.dundasChart.Series[strTopName].ShowInLegend = false;
@@ -439,7 +439,7 @@ namespace TelvaTor
                             this.dundasChart.Series[strDownName].Color = System.Drawing.Color.FromArgb(255, 230, 50);
 
                             // 设置点的边框样式  线的颜色
-                            this.dundasChart.Series[strDownName].BorderColor = ChartColor.ChartColorList[i_filed];
+                            this.dundasChart.Series[strDownName].BorderColor = ChartColor.ChartColorList[i_filed % ChartColor.ChartColorList.Length];
 
                             this.dundasChart.Series[strDownName].ToolTip = "#VALX{yyyy-MM-dd HH:mm}\r\n#VALY";
                             this.dundasChart.Series[strDownName].ShowInLegend = false;

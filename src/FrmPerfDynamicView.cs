@@ -982,13 +982,13 @@ namespace TelvaTor
             if (this.panelLeft.Visible == true)
             {
                 this.panelLeft.Visible = false;
-                pic = Application.StartupPath + "\\Icon\\向右拉动.gif";
+                pic = Application.StartupPath + "/Icon/向右拉动.gif";
                 pictureBoxLeft.Image = System.Drawing.Image.FromFile(pic);
             }
             else
             {
                 this.panelLeft.Visible = true;
-                pic = Application.StartupPath + "\\Icon\\向左拉动.gif";
+                pic = Application.StartupPath + "/Icon/向左拉动.gif";
                 pictureBoxLeft.Image = System.Drawing.Image.FromFile(pic);
             }
         }

@@ -962,14 +962,14 @@ namespace TelvaTor
             {
                 panelRealChart.Visible = false;
                 panel1.Visible = false;
-                iconPath = Application.StartupPath + "\\Icon\\下拉向下.gif";
+                iconPath = Application.StartupPath + "/Icon/下拉向下.gif";
                 pictureBox1.Image = Image.FromFile(iconPath);
             }
             else
             {
                 panelRealChart.Visible = true;
                 panel1.Visible = true;
-                iconPath = Application.StartupPath + "\\Icon\\下拉向上.gif";
+                iconPath = Application.StartupPath + "/Icon/下拉向上.gif";
                 pictureBox1.Image = Image.FromFile(iconPath);
             }
         }
@@ -983,13 +983,13 @@ namespace TelvaTor
             if (panelLeft.Visible == true)
             {
                 panelLeft.Visible = false;
-                iconPath = Application.StartupPath + "\\Icon\\向右拉动.gif";
+                iconPath = Application.StartupPath + "/Icon/向右拉动.gif";
                 pictureBoxLeft.Image = Image.FromFile(iconPath);
             }
             else
             {
                 panelLeft.Visible = true;
-                iconPath = Application.StartupPath + "\\Icon\\向左拉动.gif";
+                iconPath = Application.StartupPath + "/Icon/向左拉动.gif";
                 pictureBoxLeft.Image = Image.FromFile(iconPath);
             }
         }
