@@ -12,9 +12,11 @@ if [ -z "$DISPLAY" ]; then
   export DISPLAY=:97
   sleep 1
 fi
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner is copied beside the tests, so that Application.StartupPath (the runner's folder) holds the Icon files.
+out=tests/TelvaTor.Tests/bin/Debug/net48
+cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* $out/
 set +e
-mono "$runner" tests/TelvaTor.Tests/bin/Debug/net48/TelvaTor.Tests.dll -noshadow -parallel none "$@" | tee /tmp/telvator-tests.log
+mono $out/xunit.console.exe $out/TelvaTor.Tests.dll -noshadow -parallel none "$@" | tee /tmp/telvator-tests.log
 rc=${PIPESTATUS[0]}
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/telvator-tests.log | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
