@@ -54,11 +54,11 @@ namespace TelvaTor
 			//设置时间
 			DateTime   dt   =   new   DateTime(); 
 			dt = System.DateTime.Now;
-			startdateEdit.Value = dt;
+			enddateEdit.Value = dt;
 			long total = dt.Ticks;
 			long newTotal = total-3000000000L;
 			DateTime newDT = new DateTime(newTotal);
-			enddateEdit.Value = newDT;
+			startdateEdit.Value = newDT;
 			//初始化
 			_dbAgent = ClsDBAccess.CreateDBAgent();
 			_totalbytes =0;
@@ -171,6 +171,7 @@ namespace TelvaTor
 			this.enddateEdit.Name = "enddateEdit";
 			this.enddateEdit.Size = new System.Drawing.Size(187, 21);
 			this.enddateEdit.TabIndex = 15;
+			this.enddateEdit.ValueChanged += new System.EventHandler(this.dateTimeCEnd_ValueChanged);
 			// 
 			// startdateEdit
 			// 
@@ -178,6 +179,7 @@ namespace TelvaTor
 			this.startdateEdit.Name = "startdateEdit";
 			this.startdateEdit.Size = new System.Drawing.Size(187, 21);
 			this.startdateEdit.TabIndex = 14;
+			this.startdateEdit.ValueChanged += new System.EventHandler(this.dateTimeCStart_ValueChanged);
 			// 
 			// splitter1
 			// 
@@ -313,6 +315,7 @@ namespace TelvaTor
 			this.barBtnA.ImageIndex = 0;
 			this.barBtnA.LargeImageIndex = 0;
 			this.barBtnA.Name = "barBtnA";
+			this.barBtnA.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnAnalyze_ItemClick);
 			// 
 			// barLargeButtonItem3
 			// 
@@ -320,6 +323,7 @@ namespace TelvaTor
 			this.barLargeButtonItem3.Id = 6;
 			this.barLargeButtonItem3.LargeImageIndex = 1;
 			this.barLargeButtonItem3.Name = "barLargeButtonItem3";
+			this.barLargeButtonItem3.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnExit_ItemClick);
 			// 
 			// barButtonItem1
 			// 
@@ -519,8 +523,6 @@ namespace TelvaTor
 							for(int i=0;i<7-kk;i++)
 								doublenum = doublenum*2;
 							num = num+doublenum;
-							if(kk==7)
-								num++;
 						}
 					}//for(int kk=0;kk<8;kk++)
 					ipstr = ipstr + num.ToString()+".";

@@ -592,6 +592,7 @@ namespace TelvaTor
             this.toolTipController.SetSuperTip(this.enddateEdit, null);
             this.enddateEdit.TabIndex = 11;
             this.enddateEdit.Value = new System.DateTime(2007, 12, 28, 10, 3, 39, 390);
+            this.enddateEdit.ValueChanged += new System.EventHandler(this.dtpEndTime_ValueChanged);
             // 
             // comboIsCompare
             // 
@@ -1854,7 +1855,7 @@ namespace TelvaTor
                     if (myDlgSaveReport.FileName.ToLower().EndsWith(".bmp") ||
                         myDlgSaveReport.FileName.ToLower().EndsWith(".jpg"))
                     {
-                        bitmap.Save(sFileName);
+                        bitmap.Save(sFileName, sFileName.ToLower().EndsWith(".bmp") ? System.Drawing.Imaging.ImageFormat.Bmp : System.Drawing.Imaging.ImageFormat.Jpeg);
                     }
                     else
                     {

@@ -481,10 +481,9 @@ namespace TelvaTor
 
 
                 #region 4 设置图形绘制区的布局关系(对齐关系)
-                // Interpolation needs three trailing rows. With 3 or fewer, m_BinaryInsert stays
-                // empty, and an interpolating refresh then fails on a null BinaryInsert and
-                // returns false.
-                if (this.dtPerfData.Rows.Count > 3)
+                // Interpolation takes the last three rows; with fewer, the first row stands in for
+                // the missing ones (BinaryInsert then holds the last value).
+                if (this.dtPerfData.Rows.Count > 0)
                 {
                     m_lastTime = Convert.ToDateTime(this.dtPerfData.Rows[this.dtPerfData.Rows.Count - 1]["start_time"]);
                     m_insertTime = m_lastTime;
@@ -509,13 +508,13 @@ namespace TelvaTor
 
                         // Seeds the interpolator with the last three real points, using OLE
                         // Automation dates as x so later GetValue calls take the same units.
-                        double val1 = Convert.ToDouble(dtPerfData.Rows[nFieldCount - 3][entryPro.Key.ToString()]);
-                        double x1 = Convert.ToDateTime(dtPerfData.Rows[nFieldCount - 3][this.strXAxisColumn]).ToOADate();
+                        double val1 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nFieldCount - 3, 0)][entryPro.Key.ToString()]);
+                        double x1 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nFieldCount - 3, 0)][this.strXAxisColumn]).ToOADate();
                         m_ListY1.Add(entryPro.Key, val1);
 
 
-                        double val2 = Convert.ToDouble(dtPerfData.Rows[nFieldCount - 2][entryPro.Key.ToString()]);
-                        double x2 = Convert.ToDateTime(dtPerfData.Rows[nFieldCount - 2][this.strXAxisColumn]).ToOADate();
+                        double val2 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nFieldCount - 2, 0)][entryPro.Key.ToString()]);
+                        double x2 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nFieldCount - 2, 0)][this.strXAxisColumn]).ToOADate();
                         m_ListY2.Add(entryPro.Key, val2);
 
                         double val3 = Convert.ToDouble(dtPerfData.Rows[nFieldCount - 1][entryPro.Key.ToString()]);

@@ -61,8 +61,7 @@ namespace TelvaTor
             {
                 strRouterID = dt.Rows[i]["router_id"].ToString();
                 // This starts as the router id and is overwritten by an address taken from the
-                // label when one is present. Because it is a field set on every row, after the
-                // loop it holds the value from the last row only.
+                // label when one is present; it is kept per router id for expanding that node.
                 strRealRouterIP = strRouterID;
                 if (dt.Rows[i]["user_label"] != null && dt.Rows[i]["user_label"].ToString() != "")
                 {
@@ -79,6 +78,7 @@ namespace TelvaTor
                 }
                 else
                     strRouter = "路由器-" + strRouterID;
+                realRouterIPs[strRouterID] = strRealRouterIP;
                 // The node text is the display label, which may be the synthetic "路由器-" name built
                 // from the id.
                 parentNode = trLstObj.AppendNode(new object[] { strRouter }, null);

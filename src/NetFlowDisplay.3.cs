@@ -723,7 +723,7 @@ namespace TelvaTor
                 for (int i = 0; i < dtRecords.Rows.Count; i++)
                 {
                     string[] ip = dtRecords.Rows[i]["ip"].ToString().Split(',');
-                    string[] issrcip = dtRecords.Rows[i]["ip"].ToString().Split(',');
+                    string[] issrcip = dtRecords.Rows[i]["issrcip"].ToString().Split(',');
                     for (int j = 0; j < ip.Length; j++)
                     {
 

@@ -81,9 +81,9 @@ namespace TelvaTor
             // The worker may finish after the form is closed, and touching controls then would
             // throw. In that case nothing is shown and the buttons are left as they are.
             if (this.Disposing || this.IsDisposed) return;
-            // A null result leaves the current tree untouched. The buttons are still re-enabled
-            // below.
-            if (e.Result != null)
+            // A failed load or a null result leaves the current tree untouched (reading Result
+            // after a failure throws). The buttons are still re-enabled below.
+            if (e.Error == null && e.Result != null)
             {
                 // If the result is not a DataTable, the cast gives null and ShowRouters receives
                 // null.
@@ -646,12 +646,11 @@ namespace TelvaTor
             if (tln.Nodes.Count == 1 && tln.Nodes[0].GetDisplayText(0).Equals("Loading"))
             {
                 // The router tag fills the router_id filter, while the port join key is built from
-                // strRealRouterIP, so the two can differ. Both values have single quotes doubled
-                // before being placed inside the quoted SQL literals. If strRealRouterIP is null,
-                // string.Format puts an empty string into the key.
+                // that router's real IP (from its label), so the two can differ. Both values have
+                // single quotes doubled before being placed inside the quoted SQL literals.
                 string strSql = string.Format("select distinct a.netflow_input_port,decode(b.user_label,null,'Port('||netflow_input_port||')',b.user_label) as user_label" +
                     " from netFlow_router_resource a,conf_ne_port b where a.router_id='{0}' and '$SUBNET=-1$ROUTER='||'{1}'||'$PORT='||a.netflow_input_port = b.id(+) order by a.netflow_input_port",
-                    tln.Tag.ToString().Replace("'", "''"), strRealRouterIP == null ? null : strRealRouterIP.Replace("'", "''"));
+                    tln.Tag.ToString().Replace("'", "''"), realRouterIPs[tln.Tag.ToString()].Replace("'", "''"));
                 DataTable dt = _dbAgent.ExeQuery(strSql);
                 tln.Nodes.Clear();
                 TreeListNode node;

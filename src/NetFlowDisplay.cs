@@ -547,6 +547,7 @@ namespace TelvaTor
         private bool isRouter = true;
         private PictureBox pcbStatus;
         private string strRealRouterIP = "";
+        private System.Collections.Generic.Dictionary<string, string> realRouterIPs = new System.Collections.Generic.Dictionary<string, string>();
 
         private void NetFlowDisplay_Load(object sender, System.EventArgs e)
         {

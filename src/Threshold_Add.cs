@@ -762,10 +762,9 @@ namespace TelvaTor
                     sql = string.Format("SELECT DISTINCT {0},{1} FROM {2} ", dicKeyRows[0]["physicalenfield"].ToString(), dicResInfoRows[0]["viewfield"].ToString(), dicResInfoRows[0]["viewsource"].ToString());
                     if (dicResInfoRows[0]["conditionstr"].ToString().Trim() != "")
                     {
-                        // The condition is appended with "and" to a query that has no WHERE
-                        // clause. It is built from conditionstr exactly as stored in the
-                        // dictionary.
-                        sql = sql + string.Format(" and ({0})", dicResInfoRows[0]["conditionstr"].ToString());
+                        // The condition is appended as the WHERE clause, built from
+                        // conditionstr exactly as stored in the dictionary.
+                        sql = sql + string.Format(" where ({0})", dicResInfoRows[0]["conditionstr"].ToString());
                     }
                     sql = sql + string.Format(" order by {0}", dicResInfoRows[0]["viewfield"].ToString());
                     dt = oraAgent.ExeQuery(sql);
@@ -786,7 +785,7 @@ namespace TelvaTor
                         sql = string.Format("SELECT {0} ,{1} FROM {2} ", parentKeyRows[0]["physicalenfield"].ToString(), parentDicResInfoRows[0]["viewfield"].ToString(), parentDicResInfoRows[0]["viewsource"].ToString());
                         if (parentDicResInfoRows[0]["conditionstr"].ToString().Trim() != "")
                         {
-                            sql = sql + string.Format(" and ({0})", parentDicResInfoRows[0]["conditionstr"].ToString());
+                            sql = sql + string.Format(" where ({0})", parentDicResInfoRows[0]["conditionstr"].ToString());
                         }
                         sql = sql + string.Format(" order by {0} ", parentDicResInfoRows[0]["viewfield"].ToString());
                         DataTable dtParent = oraAgent.ExeQuery(sql);

@@ -44,6 +44,9 @@ namespace TelvaTor
 		private DevExpress.XtraEditors.ComboBoxEdit comChartType;
 		private DevExpress.Utils.ToolTipController toolTipController;
 		private System.Drawing.Graphics g;
+		private IMonitorChart montiorChart = new PerfDynamicView();
+		private System.Data.DataTable dtPerfData = null;
+		private Timer refreshTimer;
 		/// <summary> 
 		/// 必需的设计器变量。
 		/// </summary>
@@ -67,7 +70,26 @@ namespace TelvaTor
 			// a resource is chosen.
 			this.strEquipId = "";
 			this.strResId = "";
+			this.comChartType.Properties.Items.AddRange(new object[] { "折线图", "柱状图", "区域图" });
+			this.comChartType.SelectedIndex = 0;
+			// As in FrmPerfDynamicView, the chart is refreshed every 15 s once monitoring starts.
+			this.refreshTimer = new Timer(this.components);
+			this.refreshTimer.Interval = 15000;
+			this.refreshTimer.Tick += delegate { this.montiorChart.ReFreshData(this.dtPerfData, this.monitorParamCollection); };
+		}
 
+		/// <summary>
+		/// 设置监视对象（资源类型ID、设备ID）并列出该类型的性能指标。
+		/// </summary>
+		public void SetMonitorObject(string resId, string equipId)
+		{
+			this.strResId = resId;
+			this.strEquipId = equipId;
+			this.txtResType.Text = CommonClass.GetResName(resId);
+			this.txtEquipName.Text = ShareData.Instance.GetObjNameById(equipId);
+			this.InitMonitorParam();
+			this.chkParamList.Items.Clear();
+			this.FillCheckedListBox(false);
 		}
 		private void InitMonitorParam()
 		{
@@ -386,40 +408,93 @@ namespace TelvaTor
 		#endregion
 		private void StartMonitor()
 		{
-        }
+			try
+			{
+				if (this.strEquipId == "" || this.chkParamList.CheckedItems.Count == 0)
+				{
+					MetarMessageBox.Show("请选择性能指标！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+				this.monitorParamCollection.CleaarAllObject();
+				this.monitorParamCollection.AddObject(this.strEquipId, this.txtEquipName.Text);
+				// The chart follows the list order; entries DrawPerfChart dropped earlier are put back.
+				for (int i = 0; i < this.chkParamList.Items.Count; i++)
+				{
+					MonitorParamEntry param = (MonitorParamEntry)this.chkParamList.Items[i].Value;
+					param.Order = i;
+					param.Selected = this.chkParamList.GetItemChecked(i);
+					this.monitorParamCollection.PerfEntrys[param.Name] = param;
+				}
+				this.montiorChart.SetContainor(this.panDynamicView);
+				this.montiorChart.T = this.monitorParamCollection.GetCollectCircle();
+				DateTime currentTime = Convert.ToDateTime(Pub._DBAgent.ExeQuery("SELECT sysdate as currentTime FROM DUAL").Rows[0]["currentTime"]);
+				string strSQL = "";
+				this.monitorParamCollection.GetPerfSearchSql(ref strSQL, currentTime.AddMinutes(-1 * (60 + this.montiorChart.T)), currentTime);
+				this.dtPerfData = Pub._DBAgent.ExeQuery(strSQL);
+				if (this.dtPerfData.Rows.Count == 0 || !this.montiorChart.DrawPerfChart(this.dtPerfData, this.monitorParamCollection, "start_time"))
+				{
+					MetarMessageBox.Show("该对象未采集到数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+				this.refreshTimer.Start();
+				this.grbDynamicView.Text = "实时监视: [" + this.txtEquipName.Text + "]";
+			}
+			catch (Exception n)
+			{
+				MetarMessageBox.Show("绘制监控视图出现错误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				Console.WriteLine(n.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Moves the selected indicator one place (step -1 up, 1 down), with its check state.
+		/// </summary>
+		private void MoveParam(int step)
+		{
+			int i = this.chkParamList.SelectedIndex, j = i + step;
+			if (i < 0 || j < 0 || j >= this.chkParamList.Items.Count) return;
+			object item = this.chkParamList.Items[i].Value;
+			CheckState state = this.chkParamList.GetItemCheckState(i);
+			this.chkParamList.Items[i].Value = this.chkParamList.Items[j].Value;
+			this.chkParamList.SetItemCheckState(i, this.chkParamList.GetItemCheckState(j));
+			this.chkParamList.Items[j].Value = item;
+			this.chkParamList.SetItemCheckState(j, state);
+			this.chkParamList.SelectedIndex = j;
+		}
 
 		private void comChartType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-		
+			this.montiorChart.viewType = (ViewType)Enum.Parse(typeof(ViewType), this.comChartType.SelectedItem.ToString());
 		}
 
 		private void btnMoveUp_Click(object sender, System.EventArgs e)
 		{
-		
+			this.MoveParam(-1);
 		}
 
 		private void btnMoveDown_Click(object sender, System.EventArgs e)
 		{
-		
+			this.MoveParam(1);
 		}
 
 		private void btnSelAll_Click(object sender, System.EventArgs e)
 		{
-		
+			for (int i = 0; i < this.chkParamList.Items.Count; i++) this.chkParamList.SetItemChecked(i, true);
 		}
 
 		private void btnReversse_Click(object sender, System.EventArgs e)
 		{
-		
+			for (int i = 0; i < this.chkParamList.Items.Count; i++) this.chkParamList.SetItemChecked(i, !this.chkParamList.GetItemChecked(i));
 		}
 
 		private void btnStartMonitor_Click(object sender, System.EventArgs e)
 		{
+			this.StartMonitor();
 		}
 
 		private void simpleButton2_Click(object sender, System.EventArgs e)
 		{
-		
+			this.refreshTimer.Stop();
 		}
 
 		private void chkParamList_SelectedIndexChanged(object sender, System.EventArgs e)

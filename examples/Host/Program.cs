@@ -18,7 +18,7 @@ namespace Host
             Form main = new Form { Text = "Host", IsMdiContainer = true, Width = 1280, Height = 900 };
             ClsCommonVar.MainForm = main;
             ClsGeneralInterface plugin = new ClsGeneralInterface();
-            plugin.SetComponentArray(new IFunGeneralInterface[] { plugin, plugin });
+            plugin.SetComponentArray(new IFunGeneralInterface[] { plugin, new DeviceLedger() });
             main.Shown += delegate { if (args.Length > 0) Open(main, plugin, args); };
             Application.Run(main);
         }

@@ -423,7 +423,6 @@ namespace TelvaTor.ActiveThreshold
             // 
             // panel1
             // 
-            this.panel1.AutoSize = true;
             this.panel1.Controls.Add(this.sbtnHolidyMap);
             this.panel1.Controls.Add(this.sbtnConfig);
             this.panel1.Controls.Add(this.sbtnCompute);

@@ -1,5 +1,5 @@
 // Stand-in for the host's database agent (IDBAgent, ClsDBAccess of Metar/ObvarelCommonSupport), written for this plug-in; see README.
-// Real queries on MariaDB through MySqlConnector in sql_mode ORACLE; what MariaDB lacks of Oracle's dialect is bridged here.
+// Real queries on MariaDB through MySqlConnector in sql_mode ORACLE ('' is NULL, as in Oracle); what MariaDB lacks of Oracle's dialect is bridged here.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -64,7 +64,7 @@ namespace CommonSupport
             b.GuidFormat = MySqlGuidFormat.None;
             MySqlConnection c = new MySqlConnection(b.ConnectionString);
             c.Open();
-            using (MySqlCommand cmd = new MySqlCommand("SET sql_mode='ORACLE'", c)) cmd.ExecuteNonQuery();
+            using (MySqlCommand cmd = new MySqlCommand("SET sql_mode='ORACLE,EMPTY_STRING_IS_NULL'", c)) cmd.ExecuteNonQuery();
             return c;
         }
 
@@ -121,6 +121,8 @@ namespace CommonSupport
             if (sql.Contains("(+)")) sql = OuterJoins(sql);
             // A date minus a number of days (sysdate-1).
             sql = Regex.Replace(sql, @"\bsysdate\s*-\s*(\d+)(?![\d.])", "(sysdate - interval $1 day)", RegexOptions.IgnoreCase);
+            // Oracle's STDDEV is the sample deviation; MariaDB's is the population one.
+            sql = Regex.Replace(sql, @"\bstddev\s*\(", "stddev_samp(", RegexOptions.IgnoreCase);
             return binds ? Binds(sql) : sql;
         }
 

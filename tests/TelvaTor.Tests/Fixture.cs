@@ -22,7 +22,7 @@ namespace TelvaTor.Tests
             ObvarelMessageBox.AutoAnswer = DialogResult.OK;
             ClsCommonVar.MainForm = new Form { IsMdiContainer = true };
             Plugin = new ClsGeneralInterface();
-            Plugin.SetComponentArray(new MetarCommonSupport.IFunGeneralInterface[] { Plugin, Plugin });
+            Plugin.SetComponentArray(new MetarCommonSupport.IFunGeneralInterface[] { Plugin, new global::Host.DeviceLedger() });
             Db = ClsDBAccess.CreateDBAgent();
         }
 
