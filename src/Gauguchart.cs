@@ -148,7 +148,8 @@ namespace TelvaTor
                 this.AddRang(this.gaugeContainer1.CircularGauges["Default"].Scales["Default"].Minimum, Convert.ToDouble(dtlimit.Rows[0]["value4"]), "cRpink", Color.FromArgb(0xff, 0xdf, 0xde));
             }
             // After the branch bands, five wider bands (width 60 against 20) are added from all
-            // four threshold values, whichever of them were present.
+            // four threshold values, only when all four are present.
+            if (!(value1YN && value2YN && value3YN && value4YN)) return;
             range = new CircularRange();
             range.DistanceFromScale = 11f;
             range.EndValue = this.gaugeContainer1.CircularGauges["Default"].Scales["Default"].Maximum;

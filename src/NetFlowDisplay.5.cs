@@ -702,7 +702,10 @@ namespace TelvaTor
                     // A root node is a router and a child node is a port. Port selections also
                     // carry the parent router's tag in ParentValue, and the port combo is enabled
                     // only for ports.
-                    if (trLstObj.FocusedNode.ParentNode == null)
+                    // The node of the three-argument constructor already carries its port entry.
+                    if (trLstObj.FocusedNode.Tag is NetFlowAnalyzerEntry)
+                        nfEntry = (NetFlowAnalyzerEntry)trLstObj.FocusedNode.Tag;
+                    else if (trLstObj.FocusedNode.ParentNode == null)
                     {
                         nfEntry.Type = NetFlowAnalyzerType.Router;
                         comboBoxPort.Enabled = false;

@@ -339,12 +339,12 @@ namespace TelvaTor.ActiveThreshold
                 return;
 
             string objectid = perfInfoObj.ObjectID;
-            // When CommonHolidyType is "holidy", yesterday's points come from the _fun table,
-            // which is the table ComputeUpDownValue fills and sbtnCompute_Click checks. Otherwise
-            // they come from the _hld table.
-            if (CommonHolidyType == "holidy")
+            // On a workday ("common") yesterday's points come from the _fun table, which is the
+            // table ComputeUpDownValue fills and sbtnCompute_Click checks (and frmHolidyMap reads).
+            // Otherwise they come from the _hld table.
+            if (CommonHolidyType == "common")
             {
-                //节假日
+                //工作日
                 sql = "select curr_high_base,CURR_LOW_BASE,to_char(start_time,'yyyy-MM-dd HH24:MI:SS') start_time from perf_conf_active_threshold_fun t where t.resid='" + SqlText(perfInfoObj.Resid) + "' and t.obj_id='" + SqlText(perfInfoObj.ObjectID) + "' and t.para_name='" + SqlText(perfInfoObj.ParaEnName) + "' and to_char(start_time,'yyyy-MM-dd')='" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "'";
             }
             else

@@ -1307,12 +1307,12 @@ namespace TelvaTor.ActiveThreshold
         }
 
         /// <summary>
-        /// Index 0 is ignored along with −1. ShowImgs runs on a separate thread at the highest
-        /// priority, and Join makes this handler wait for it to finish before returning.
+        /// ShowImgs runs on a separate thread at the highest priority, and Join makes this
+        /// handler wait for it to finish before returning.
         /// </summary>
         private void txtOjb_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (txtOjb.SelectedIndex == -1 || txtOjb.SelectedIndex == 0) return;
+            if (txtOjb.SelectedIndex == -1) return;
 
             // All ten series are cleared first because ShowImgs only appends points.
             for (int i = 0; i < 10; i++)

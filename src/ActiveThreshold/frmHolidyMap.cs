@@ -58,7 +58,7 @@ namespace TelvaTor.ActiveThreshold
         {
             string e_sql = null;
             double dblBaseline, dblHighbia, dblValue;
-            int X; //整型的时间
+            double X; //时间(小时)
 
             // The caller must put a PerfThresholdInfo in Tag before the form loads; otherwise
             // nothing is drawn.
@@ -144,10 +144,8 @@ namespace TelvaTor.ActiveThreshold
 
                 for (int i = 0; i <= dbSet.Rows.Count - 1; i++)
                 {
-                    // Minute / 60 is integer division and is always 0 for minutes 0–59, so X is
-                    // just the hour: a start_time of 13:30 gives 13, landing on the same X as
-                    // 13:00.
-                    X = (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Hour + (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Minute / 60;
+                    // X is the hour with its fraction: a start_time of 13:30 gives 13.5.
+                    X = (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Hour + (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Minute / 60.0;
                     // A NULL baseline column reads as "" and is drawn as 0.
                     dblBaseline = dbSet.Rows[i][0].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][0].ToString());
                     dblHighbia = dbSet.Rows[i][1].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][1].ToString());
@@ -281,7 +279,7 @@ namespace TelvaTor.ActiveThreshold
         /// <param name="X"></param>
         /// <param name="values"></param>
         /// <param name="m"></param>
-        private void ShowUpDownPer(int X, double values, int m)
+        private void ShowUpDownPer(double X, double values, int m)
         {
             // Bands in "%" units never plot above 100, whatever the tolerance gives.
             if (_unit == "%" && values > 100)

@@ -11,6 +11,7 @@ namespace TelvaTor.E2EMeasureAnalysis
     {
         public FrmE2EMeasure()
         {
+            ClientSize = new System.Drawing.Size(390, 265);
             SimpleButton btnClose = new SimpleButton();
             btnClose.Name = "btnClose";
             btnClose.Text = "关闭";
@@ -21,7 +22,6 @@ namespace TelvaTor.E2EMeasureAnalysis
             CancelButton = btnClose;
             Name = "FrmE2EMeasure";
             Text = "端到端测量分析";
-            ClientSize = new System.Drawing.Size(390, 265);
             StartPosition = FormStartPosition.CenterParent;
         }
     }

@@ -110,6 +110,11 @@ namespace DevExpress.XtraEditors
             set { base.SelectedValue = value; }
         }
         void IItemRefresher.RefreshItemAt(int index) { RefreshItem(index); Invalidate(); }
+        /// <summary>Bound lists select their first row too.</summary>
+        protected override void OnDataSourceChanged(EventArgs e) { base.OnDataSourceChanged(e); SelectFirst(); }
+        protected override void OnDisplayMemberChanged(EventArgs e) { base.OnDisplayMemberChanged(e); SelectFirst(); }
+        protected override void OnValueMemberChanged(EventArgs e) { base.OnValueMemberChanged(e); SelectFirst(); }
+        void SelectFirst() { if (DataSource != null && SelectedIndex < 0 && base.Items.Count > 0) SelectedIndex = 0; }
         public void BeginInit() { }
         public void EndInit() { }
     }

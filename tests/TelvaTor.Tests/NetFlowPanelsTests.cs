@@ -157,7 +157,12 @@ namespace TelvaTor.Tests
         public void E2EMeasure_OpensModallyAndCloses()
         {
             bool shown = false;
-            Host.OnDialog<E2EMeasureAnalysis.FrmE2EMeasure>(f => { shown = true; f.Controls.OfType<SimpleButton>().Single().PerformClick(); });
+            Host.OnDialog<E2EMeasureAnalysis.FrmE2EMeasure>(f =>
+            {
+                SimpleButton close = f.Controls.OfType<SimpleButton>().Single();
+                shown = f.ClientRectangle.Contains(close.Bounds);
+                close.PerformClick();
+            });
             Assert.Null(Host.Call(16, null));
             Assert.True(shown);
         }

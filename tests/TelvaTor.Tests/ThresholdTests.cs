@@ -28,7 +28,7 @@ namespace TelvaTor.Tests
             Host.Exec("insert into dic_resperfindex values ('T15','mem_usage','mem_usage','内存利用率','%','num','perf_router',1,2)");
             Host.Exec("insert into conf_ne_router values ('T15R1','T15路由甲','10.15.0.1')");
             Host.Exec("insert into conf_ne_router values ('T15R2','T15路由乙','10.15.0.2')");
-            Host.Exec("insert into perf_conf_threshold values ('T15','T15R1','cpu_usage','60','70','80','90',1)");
+            Host.Exec("insert into perf_conf_threshold values ('T15','T15R1','cpu_usage','90','80','70','60',1)");
             ResetCache();
         }
 
@@ -114,7 +114,7 @@ namespace TelvaTor.Tests
                 Assert.Equal(2, lv.Items.Count);
                 Assert.Equal(new[] { "T15路由甲", "CPU利用率(%)", "值越大告警越严重" }, lv.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                 Assert.Equal("内存利用率(%)", lv.Items[1].SubItems[1].Text);
-                Assert.Equal("60", Host.Field<Control>(f, "tbValue1").Text);
+                Assert.Equal("90", Host.Field<Control>(f, "tbValue1").Text);
                 Assert.True(Host.Field<RadioButton>(f, "rbtNo").Checked);
                 lv.Items[1].Selected = true;
                 Assert.True(Host.Field<RadioButton>(f, "rbtHave").Checked);
@@ -151,12 +151,29 @@ namespace TelvaTor.Tests
                 ClickObject(f, "T15R1");
                 WithDialog<Threshold_Update>(() => Host.Invoke(f, "barBtnModify_ItemClick", null, null), d =>
                 {
-                    Assert.Equal("60", Host.Field<Control>(d, "tbValue1").Text);
-                    Host.Field<Control>(d, "tbValue1").Text = "65";
+                    Assert.Equal("90", Host.Field<Control>(d, "tbValue1").Text);
+                    Host.Field<Control>(d, "tbValue1").Text = "95";
                     Host.Invoke(d, "btUpdate_Click", null, EventArgs.Empty);
                 });
-                Assert.Equal("65", Scalar("select value1 from perf_conf_threshold where obj_id='T15R1' and para_name='cpu_usage'"));
-                Assert.Equal("65", Host.Field<Control>(f, "tbValue1").Text);
+                Assert.Equal("95", Scalar("select value1 from perf_conf_threshold where obj_id='T15R1' and para_name='cpu_usage'"));
+                Assert.Equal("95", Host.Field<Control>(f, "tbValue1").Text);
+            }
+        }
+
+        [Fact]
+        public void Modify_RejectsLevelsOutOfOrderForTheTrend()
+        {
+            using (Threshold f = Open())
+            {
+                ClickObject(f, "T15R1");
+                WithDialog<Threshold_Update>(() => Host.Invoke(f, "barBtnModify_ItemClick", null, null), d =>
+                {
+                    Host.Field<Control>(d, "tbValue1").Text = "75";
+                    Host.Invoke(d, "btUpdate_Click", null, EventArgs.Empty);
+                    Assert.True(d.Visible);
+                });
+                Assert.Equal("请按照从上到下渐小的顺序填写门限值！", ObvarelCommonSupport.ObvarelMessageBox.LastText);
+                Assert.Equal("90", Scalar("select value1 from perf_conf_threshold where obj_id='T15R1' and para_name='cpu_usage'"));
             }
         }
 
@@ -265,7 +282,6 @@ namespace TelvaTor.Tests
             using (ThresholdMng m = OpenTypeMng(f))
             {
                 ListBox objs = Host.Field<ListBox>(m, "txtOjb");
-                Console.WriteLine("DIAG " + objs.SelectedIndex + " " + objs.SelectedValue + " " + (objs.DataSource == null) + " " + objs.Items.Count);
                 Assert.Equal(2, objs.Items.Count);
                 Host.Field<RadioButton>(m, "radioButton1").Checked = true;
                 Host.Field<NumericUpDown>(m, "UpMainEdit").Value = 88;
