@@ -1,6 +1,6 @@
 // The start: does the host program's part for the plug-in and no more (see README).
 // Host.exe <FunIndex> [argument] shows what ClsGeneralInterface.FunGeneralInterface returns;
-// Host.exe <class name> opens a public form or control of the plug-in that no FunIndex reaches.
+// Host.exe <class name> [arguments] opens a public form or control of the plug-in that no FunIndex reaches.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,8 +35,12 @@ namespace Host
             }
             else
             {
+                // The constructor with the fewest parameters: strings from the further arguments, a database agent.
                 Type type = typeof(ClsGeneralInterface).Assembly.GetTypes().First(t => t.Name == args[0]);
-                shown = Activator.CreateInstance(type);
+                var ctor = type.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
+                var rest = new System.Collections.Generic.Queue<string>(args.Skip(1));
+                shown = ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(string)
+                    ? (object)rest.Dequeue() : ClsDBAccess.CreateDBAgent()).ToArray());
             }
             Form form = shown as Form;
             if (form == null && shown is Control)
