@@ -315,6 +315,36 @@ namespace TelvaTor.Tests
             }
         }
 
+        // The mend ThresholdMng.cs:694: a day kept in perf_conf_acitve_date_config (vday is its date) is left out.
+        [Fact]
+        public void Mng_ComputeLeavesOutTheConfiguredDays()
+        {
+            DateTime y = DateTime.Today.AddDays(-1);
+            for (int d = 1; d <= 3; d++)
+                for (int h = 0; h < 48; h++)
+                {
+                    DateTime t = DateTime.Today.AddDays(-d).AddMinutes(30 * h);
+                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',to_date('" + t.ToString("yyyy-MM-dd HH:mm:ss")
+                        + "','yyyy-MM-dd HH24:MI:SS'),to_date('" + t.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')," + (d == 1 ? 90 : h % 2 == 0 ? 40 : 60) + ")");
+                }
+            string day = "to_date('" + y.ToString("yyyy-MM-dd") + "','yyyy-MM-dd')";
+            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (" + y.Month + "," + day + ")");
+            try
+            {
+                using (Threshold f = Open())
+                {
+                    ClickObject(f, "T15R1");
+                    using (ThresholdMng m = OpenMng(f))
+                    {
+                        Host.Invoke(m, "sbtnCompute_Click", null, EventArgs.Empty);
+                        var chart = Host.Field<DevExpress.XtraCharts.ChartControl>(m, "chartControl2");
+                        Assert.Equal(60, chart.Series[0].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Max(p => p.Values[0]));
+                    }
+                }
+            }
+            finally { Host.Exec("delete from perf_conf_acitve_date_config where vday=" + day + " and rownum<2"); }
+        }
+
         // The mend ThresholdMng.cs:1315: choosing the first object again did not redraw its baseline.
         [Fact]
         public void Mng_ChoosingFirstObjectAgainRedrawsItsBaseline()
