@@ -1,6 +1,6 @@
 // The start: does the host program's part for the plug-in and no more (see README).
 // Host.exe <FunIndex> [argument] shows what ClsGeneralInterface.FunGeneralInterface returns;
-// Host.exe <class name> [arguments] opens a public form or control of the plug-in that no FunIndex reaches.
+// Host.exe <class name> [arguments] [method arguments] opens a public form or control of the plug-in that no FunIndex reaches.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,6 +41,8 @@ namespace Host
                 var rest = new System.Collections.Generic.Queue<string>(args.Skip(1));
                 shown = ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(string)
                     ? (object)rest.Dequeue() : ClsDBAccess.CreateDBAgent()).ToArray());
+                // Further arguments name a public method of it and its string arguments (e.g. SetMonitorObject resId objId).
+                if (rest.Count > 0) type.GetMethod(rest.Dequeue()).Invoke(shown, rest.ToArray());
             }
             Form form = shown as Form;
             if (form == null && shown is Control)
