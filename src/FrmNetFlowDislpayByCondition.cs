@@ -168,24 +168,11 @@ namespace TelvaTor
 
         private static XtraTabPage NewPage(string name, string text, GridControl grid, params string[] fieldsAndCaptions)
         {
-            GridView view = new GridView();
             GridColumn[] cols = new GridColumn[fieldsAndCaptions.Length / 2];
             for (int i = 0; i < cols.Length; i++)
-            {
-                cols[i] = new GridColumn();
-                cols[i].FieldName = fieldsAndCaptions[2 * i];
-                cols[i].Caption = fieldsAndCaptions[2 * i + 1];
-                cols[i].Visible = true;
-                cols[i].VisibleIndex = i;
-            }
-            view.Columns.AddRange(cols);
-            view.GridControl = grid;
-            view.OptionsBehavior.Editable = false;
-            view.OptionsView.ShowGroupPanel = false;
-            grid.MainView = view;
-            grid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { view });
+                cols[i] = NetFlowDisplay.Col(new GridColumn(), fieldsAndCaptions[2 * i + 1], fieldsAndCaptions[2 * i]);
+            NetFlowDisplay.InitGrid(grid, new GridView(), cols);
             grid.Name = "grid" + name.Substring(7);
-            grid.Dock = DockStyle.Fill;
             XtraTabPage page = new XtraTabPage();
             page.Name = name;
             page.Text = text;

@@ -358,7 +358,7 @@ namespace TelvaTor
             parent.Controls.Add(c);
         }
 
-        private static GridColumn Col(GridColumn col, string caption, string field)
+        internal static GridColumn Col(GridColumn col, string caption, string field)
         {
             col.Caption = caption;
             col.FieldName = field;
@@ -366,7 +366,7 @@ namespace TelvaTor
             return col;
         }
 
-        private static void InitGrid(GridControl grid, GridView view, params GridColumn[] cols)
+        internal static void InitGrid(GridControl grid, GridView view, params GridColumn[] cols)
         {
             for (int i = 0; i < cols.Length; i++)
                 cols[i].VisibleIndex = i;

@@ -54,25 +54,9 @@ namespace NetFlowWhite
             btnAdd.Click += new EventHandler(btnAdd_Click);
             btnDelete.Click += new EventHandler(btnDelete_Click);
 
-            string[] fields = { "IpAddress", "MacAddress", "StaffName" };
-            string[] captions = { "IP地址", "MAC地址", "人员姓名" };
-            GridColumn[] cols = new GridColumn[3];
-            for (int i = 0; i < 3; i++)
-            {
-                cols[i] = new GridColumn();
-                cols[i].FieldName = fields[i];
-                cols[i].Caption = captions[i];
-                cols[i].Visible = true;
-                cols[i].VisibleIndex = i;
-            }
-            gridViewWhite.Columns.AddRange(cols);
-            gridViewWhite.GridControl = gridWhite;
-            gridViewWhite.OptionsBehavior.Editable = false;
-            gridViewWhite.OptionsView.ShowGroupPanel = false;
-            gridWhite.MainView = gridViewWhite;
-            gridWhite.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { gridViewWhite });
+            TelvaTor.NetFlowDisplay.InitGrid(gridWhite, gridViewWhite, TelvaTor.NetFlowDisplay.Col(new GridColumn(), "IP地址", "IpAddress"),
+                TelvaTor.NetFlowDisplay.Col(new GridColumn(), "MAC地址", "MacAddress"), TelvaTor.NetFlowDisplay.Col(new GridColumn(), "人员姓名", "StaffName"));
             gridWhite.Name = "gridWhite";
-            gridWhite.Dock = DockStyle.Fill;
 
             Controls.Add(gridWhite);
             Controls.Add(panelTop);
