@@ -14,8 +14,8 @@ namespace TelvaTor.Tests
 {
     public class ActiveThresholdTests : IDisposable
     {
-        static readonly string Today = DateTime.Today.ToString("yyyy-MM-dd");
-        static readonly string Yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+        static readonly DateTime Today = DateTime.Today;
+        static readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
 
         public ActiveThresholdTests()
         {
@@ -88,7 +88,7 @@ namespace TelvaTor.Tests
         [Fact]
         public void ComputeOnWorkday_WritesMeanPlusMinus3SampleSigma_AndDrawsIt()
         {
-            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (" + DateTime.Today.Month + ", to_date('" + Today + "','yyyy-MM-dd'))");
+            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (:p0, :p1)", DateTime.Today.Month, Today);
             Host.Exec("insert into perf_active_threshold_common (resid,obj_id,para_name,minute_0,minute_30,minute_60) values ('0101','T14R1','cpu_usage',35,50,10)");
             Host.Exec("insert into perf_active_threshold_common (resid,obj_id,para_name,minute_0,minute_30,minute_60) values ('0101','T14R1','cpu_usage',45,60,30)");
             ActiveThresholdFrm f = Open("cpu_usage");
@@ -99,7 +99,7 @@ namespace TelvaTor.Tests
                 Control compute = Host.Field<Control>(f, "sbtnCompute");
                 Assert.True(Host.WaitFor(() => compute.Enabled && Chart(f).Series[0].Points.Count > 0));
                 // 35 and 45: mean 40, sample deviation 7.0711 (Oracle's STDDEV), so 40 ± 21.213.
-                Assert.Equal("61.213 18.787", string.Join(" ", Host.Query("select curr_high_base, curr_low_base from perf_conf_active_threshold_fun where obj_id='T14R1' and to_char(start_time,'yyyy-MM-dd HH24:MI:SS')='" + Yesterday + " 00:00:00'").Rows[0].ItemArray.Select(v => Convert.ToDouble(v).ToString())));
+                Assert.Equal("61.213 18.787", string.Join(" ", Host.Query("select curr_high_base, curr_low_base from perf_conf_active_threshold_fun where obj_id='T14R1' and start_time=:p0", Yesterday).Rows[0].ItemArray.Select(v => Convert.ToDouble(v).ToString())));
                 Assert.Equal(3, Convert.ToInt32(Host.Query("select count(*) from perf_conf_active_threshold_fun where obj_id='T14R1'").Rows[0][0]));
                 // The workday chart reads the table the computation wrote; a lower baseline below 0 is stored as null and drawn as 0.
                 Assert.Equal(new[] { 0, 0.5, 1 }, Args(Chart(f), 0));
@@ -110,7 +110,7 @@ namespace TelvaTor.Tests
             finally
             {
                 f.Close();
-                Host.Exec("delete from perf_conf_acitve_date_config where vday = to_date('" + Today + "','yyyy-MM-dd') limit 1");
+                Host.Exec("delete from perf_conf_acitve_date_config where vday = :p0 limit 1", Today);
             }
         }
 
@@ -119,8 +119,8 @@ namespace TelvaTor.Tests
         {
             foreach (string t in new[] { "_fun", "_hld" })
             {
-                Host.Exec("insert into perf_conf_active_threshold" + t + " values ('0101','T14R1','cpu_usage',50,30,to_date('" + Yesterday + " 00:00:00','yyyy-MM-dd HH24:MI:SS'))");
-                Host.Exec("insert into perf_conf_active_threshold" + t + " values ('0101','T14R1','cpu_usage',60,40,to_date('" + Yesterday + " 00:30:00','yyyy-MM-dd HH24:MI:SS'))");
+                Host.Exec("insert into perf_conf_active_threshold" + t + " values ('0101','T14R1','cpu_usage',50,30,:p0)", Yesterday);
+                Host.Exec("insert into perf_conf_active_threshold" + t + " values ('0101','T14R1','cpu_usage',60,40,:p0)", Yesterday.AddMinutes(30));
             }
             ActiveThresholdFrm f = Open("cpu_usage");
             try
@@ -165,7 +165,7 @@ namespace TelvaTor.Tests
         public void DataConfig_AddsAndDeletesADay()
         {
             const string day = "2099-01-14";
-            Host.Exec("delete from perf_conf_acitve_date_config where vday = to_date('" + day + "','yyyy-MM-dd')");
+            Host.Exec("delete from perf_conf_acitve_date_config where vday = to_date(:p0,'yyyy-MM-dd')", day);
             ActiveThresholdFrm f = (ActiveThresholdFrm)Host.Call(2, null);
             try
             {
@@ -174,10 +174,10 @@ namespace TelvaTor.Tests
                 {
                     Host.Field<MonthCalendar>(d, "monthCalendar1").SetDate(new DateTime(2099, 1, 14));
                     Host.Invoke(d, "sbtnAdd_Click", null, EventArgs.Empty);
-                    added = Host.Query("select vmonth from perf_conf_acitve_date_config where vday = to_date('" + day + "','yyyy-MM-dd')").Rows[0][0].ToString();
+                    added = Host.Query("select vmonth from perf_conf_acitve_date_config where vday = to_date(:p0,'yyyy-MM-dd')", day).Rows[0][0].ToString();
                     listed = Convert.ToString(Host.Field<ListBox>(d, "lstDays").SelectedItem);
                     Host.Invoke(d, "sbtnDelete_Click", null, EventArgs.Empty);
-                    left = Host.Query("select count(*) from perf_conf_acitve_date_config where vday = to_date('" + day + "','yyyy-MM-dd')").Rows[0][0].ToString();
+                    left = Host.Query("select count(*) from perf_conf_acitve_date_config where vday = to_date(:p0,'yyyy-MM-dd')", day).Rows[0][0].ToString();
                     d.Close();
                 });
                 Host.Invoke(f, "barbtnDataConfig_ItemClick", null, null);

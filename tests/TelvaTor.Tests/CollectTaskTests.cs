@@ -50,7 +50,7 @@ namespace TelvaTor.Tests
 
         static T F<T>(object owner, string name) { return Host.Field<T>(owner, name); }
 
-        static string Cell(string sql) { return Host.Query(sql).Rows[0][0].ToString(); }
+        static string Cell(string sql, params object[] values) { return Host.Query(sql, values).Rows[0][0].ToString(); }
 
         // ---- the manager window (11) ----
 
@@ -118,8 +118,8 @@ namespace TelvaTor.Tests
             Click("barBtnAdd");
 
             string id = Cell("SELECT task_id FROM perf_task WHERE task_name = 'T13新增'");
-            Assert.Equal("1|1", Cell("SELECT concat(istemplet, '|', isvalid) FROM perf_task WHERE task_id = " + id));
-            Assert.Equal("T13R2|0101", Cell("SELECT concat(obj_id, '|', resid) FROM perf_task_info WHERE task_id = " + id));
+            Assert.Equal("1|1", Cell("SELECT concat(istemplet, '|', isvalid) FROM perf_task WHERE task_id = :p0", id));
+            Assert.Equal("T13R2|0101", Cell("SELECT concat(obj_id, '|', resid) FROM perf_task_info WHERE task_id = :p0", id));
             Assert.Equal("T13新增", F<TextEdit>(form, "tbName").Text);
             Assert.Equal(0, Item("T13新增").ImageIndex);
             Assert.Equal(new[] { "T13路由2" }, Texts(F<TreeView>(form, "tvwDevice").Nodes[0].Nodes));

@@ -35,8 +35,10 @@ namespace TelvaTor.Tests
             return result;
         }
 
-        public static int Exec(string sql) { return Db.ExeNonQuery(sql); }
-        public static DataTable Query(string sql) { return Db.ExeQuery(sql); }
+        /// <summary>Runs the SQL with its values bound to :p0, :p1, ... in order.</summary>
+        public static int Exec(string sql, params object[] values) { return Db.ExeNonQuery(sql, Names(values), values); }
+        public static DataTable Query(string sql, params object[] values) { return Db.ExeQuery(sql, Names(values), values); }
+        static string[] Names(object[] values) { return values.Select((v, i) => "p" + i).ToArray(); }
 
         /// <summary>Runs the message loop until the condition holds (or the time is up).</summary>
         public static bool WaitFor(Func<bool> condition, int ms = 10000)

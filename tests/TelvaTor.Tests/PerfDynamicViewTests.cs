@@ -25,9 +25,9 @@ namespace TelvaTor.Tests
             Host.Exec("INSERT INTO conf_ne_router VALUES ('T19R1', 'T19实时路由', '10.19.0.1')");
             Host.Exec("INSERT INTO conf_ne_router VALUES ('T19R2', 'T19新路由', '10.19.0.2')");
             foreach (int n in new[] { 40, 30, 20, 10, 2 })
-                Host.Exec("INSERT INTO perf_router VALUES ('T19R1', sysdate - interval " + n + " minute, NULL, " + (20 + n / 2) + ", " + (60 - n / 4) + ")");
+                Host.Exec("INSERT INTO perf_router VALUES ('T19R1', sysdate - interval :p0 minute, NULL, :p1, :p2)", n, 20 + n / 2, 60 - n / 4);
             foreach (int n in new[] { 10, 2 })
-                Host.Exec("INSERT INTO perf_router VALUES ('T19R2', sysdate - interval " + n + " minute, NULL, " + (30 + n) + ", 50)");
+                Host.Exec("INSERT INTO perf_router VALUES ('T19R2', sysdate - interval :p0 minute, NULL, :p1, 50)", n, 30 + n);
             Host.Exec("INSERT INTO perf_router_real VALUES ('T19R1', sysdate, 42, 57)");
             Host.Exec("INSERT INTO perf_task (task_id, task_name, collect_mode, period, period_unit, resid, istemplet, isvalid) VALUES (19001, 'T19任务', 'SNMP', 1, '分钟', '0101', '1', 0)");
             Host.Exec("INSERT INTO perf_task_info VALUES (19001, 'T19R1', '0101')");

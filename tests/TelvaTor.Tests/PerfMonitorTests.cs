@@ -28,14 +28,14 @@ namespace TelvaTor.Tests
             Host.Exec("INSERT INTO conf_ne_router VALUES ('T16R3', 'T16路由器C', '10.16.0.3')");
             foreach (int n in new[] { 80, 60, 40, 20, 5 })
             {
-                Host.Exec("INSERT INTO perf_router VALUES ('T16R1', sysdate - interval " + n + " minute, NULL, " + (20 + n / 4) + ", " + (40 + n / 8) + ")");
-                Host.Exec("INSERT INTO perf_router VALUES ('T16R2', sysdate - interval " + n + " minute, NULL, " + (50 - n / 4) + ", " + (30 + n / 8) + ")");
+                Host.Exec("INSERT INTO perf_router VALUES ('T16R1', sysdate - interval :p0 minute, NULL, :p1, :p2)", n, 20 + n / 4, 40 + n / 8);
+                Host.Exec("INSERT INTO perf_router VALUES ('T16R2', sysdate - interval :p0 minute, NULL, :p1, :p2)", n, 50 - n / 4, 30 + n / 8);
             }
             foreach (int n in new[] { 15, 10, 5 })
-                Host.Exec("INSERT INTO perf_router_real SELECT id, sysdate - interval " + n + " minute, " + (30 + n) + ", " + (45 - n) + " FROM conf_ne_router WHERE id IN ('T16R1','T16R2')");
+                Host.Exec("INSERT INTO perf_router_real SELECT id, sysdate - interval :p0 minute, :p1, :p2 FROM conf_ne_router WHERE id IN ('T16R1','T16R2')", n, 30 + n, 45 - n);
             // Yesterday's baselines (plotted one day later) for both objects, 4 points each.
             foreach (int h in new[] { 1, 2, 3, 4 })
-                Host.Exec("INSERT INTO perf_conf_active_threshold_fun SELECT '0101', id, 'cpu_usage', 60, 10, curdate() - interval 1 day + interval " + h + " hour FROM conf_ne_router WHERE id IN ('T16R1','T16R2')");
+                Host.Exec("INSERT INTO perf_conf_active_threshold_fun SELECT '0101', id, 'cpu_usage', 60, 10, curdate() - interval 1 day + interval :p0 hour FROM conf_ne_router WHERE id IN ('T16R1','T16R2')", h);
             Host.Exec("INSERT INTO perf_task (task_id, task_name, collect_mode, period, period_unit, resid, istemplet, isvalid) VALUES (16001, 'T16任务', 'SNMP', 5, '分钟', '0101', '1', 0)");
             Host.Exec("INSERT INTO perf_task_info VALUES (16001, 'T16R1', '0101')");
             ObvarelMessageBox.LastText = null;

@@ -298,8 +298,8 @@ namespace TelvaTor.Tests
                 for (int h = 0; h < 48; h++)
                 {
                     DateTime t = DateTime.Today.AddDays(-d).AddMinutes(30 * h);
-                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',to_date('" + t.ToString("yyyy-MM-dd HH:mm:ss")
-                        + "','yyyy-MM-dd HH24:MI:SS'),to_date('" + t.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')," + (h % 2 == 0 ? 40 : 60) + ")");
+                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',:p0,:p1,:p2)",
+                        t, t.AddMinutes(5), h % 2 == 0 ? 40 : 60);
                 }
             using (Threshold f = Open())
             {
@@ -324,11 +324,10 @@ namespace TelvaTor.Tests
                 for (int h = 0; h < 48; h++)
                 {
                     DateTime t = DateTime.Today.AddDays(-d).AddMinutes(30 * h);
-                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',to_date('" + t.ToString("yyyy-MM-dd HH:mm:ss")
-                        + "','yyyy-MM-dd HH24:MI:SS'),to_date('" + t.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')," + (d == 1 ? 90 : h % 2 == 0 ? 40 : 60) + ")");
+                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',:p0,:p1,:p2)",
+                        t, t.AddMinutes(5), d == 1 ? 90 : h % 2 == 0 ? 40 : 60);
                 }
-            string day = "to_date('" + y.ToString("yyyy-MM-dd") + "','yyyy-MM-dd')";
-            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (" + y.Month + "," + day + ")");
+            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (:p0,:p1)", y.Month, y);
             try
             {
                 using (Threshold f = Open())
@@ -342,16 +341,16 @@ namespace TelvaTor.Tests
                     }
                 }
             }
-            finally { Host.Exec("delete from perf_conf_acitve_date_config where vday=" + day + " and rownum<2"); }
+            finally { Host.Exec("delete from perf_conf_acitve_date_config where vday=:p0 and rownum<2", y); }
         }
 
         // The mend ThresholdMng.cs:1315: choosing the first object again did not redraw its baseline.
         [Fact]
         public void Mng_ChoosingFirstObjectAgainRedrawsItsBaseline()
         {
-            string day = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
-            Host.Exec("insert into perf_conf_active_threshold_fun values ('T15','T15R1','cpu_usage',50,30,to_date('" + day + " 01:00:00','yyyy-MM-dd HH24:MI:SS'))");
-            Host.Exec("insert into perf_conf_active_threshold_fun values ('T15','T15R2','cpu_usage',80,60,to_date('" + day + " 01:00:00','yyyy-MM-dd HH24:MI:SS'))");
+            DateTime day = DateTime.Today.AddDays(-1);
+            Host.Exec("insert into perf_conf_active_threshold_fun values ('T15','T15R1','cpu_usage',50,30,:p0)", day.AddHours(1));
+            Host.Exec("insert into perf_conf_active_threshold_fun values ('T15','T15R2','cpu_usage',80,60,:p0)", day.AddHours(1));
             using (Threshold f = Open())
             using (ThresholdMng m = OpenTypeMng(f))
             {
