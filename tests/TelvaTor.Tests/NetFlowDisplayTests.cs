@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TelvaTor.Tests
 {
-    public class NetFlowDisplayTests
+    public class NetFlowDisplayTests : IDisposable
     {
         const string R1 = "10.17.0.1", R2 = "10.17.0.2";
         static DateTime start, end;
@@ -25,10 +25,7 @@ namespace TelvaTor.Tests
         static void PutFlows()
         {
             Host.Exec("call nf_create_table('1')");
-            Host.Exec("delete from netflow_router_resource where router_id like '10.17.%'");
-            Host.Exec("delete from conf_ne_router where id like 'T17%'");
-            Host.Exec("delete from conf_ne_port where id like '%ROUTER=10.17.%'");
-            Host.Exec("delete from netflow_important_app where department = 'T17部门'");
+            new NetFlowDisplayTests().Dispose();
             Host.Exec("insert into conf_ne_router values ('T17R1','T17路由器A(10.17.0.1)','10.17.0.1'),('T17R2','T17路由器B(10.17.0.2)','10.17.0.2')");
             Host.Exec("insert into conf_ne_port values ('$SUBNET=-1$ROUTER=10.17.0.1$PORT=1','T17A口1',1,'T17R1'),('$SUBNET=-1$ROUTER=10.17.0.2$PORT=1','T17B口1',1,'T17R2')");
             Host.Exec("insert into netflow_important_app values ('T17部门','T17财务系统','10.17.1.5,10.17.1.6','1,0')");
@@ -45,13 +42,23 @@ namespace TelvaTor.Tests
             foreach (string t in new[] { "ip", "port", "ipport" })
             {
                 string table = "nf_" + t + "_" + DateTime.Today.ToString("yyyyMMdd");
-                Host.Exec("delete from " + table + " where router_id like '10.17.%'");
                 foreach (object[] f in flows)
                     Host.Db.ExeNonQuery("insert into " + table + " values (:r,:s,:d,:sp,:dp,:pr,:b,:t1,:t2,:i,:o)",
                         new[] { "r", "s", "d", "sp", "dp", "pr", "b", "t1", "t2", "i", "o" },
                         new object[] { f[0], Bits((string)f[1]), Bits((string)f[2]), f[3], f[4], f[5], f[6], t1, t2, f[7], f[8] });
             }
             Host.Exec("call nf_create_table('1')");
+        }
+
+        /// <summary>Removes the rows PutFlows puts in.</summary>
+        public void Dispose()
+        {
+            Host.Exec("delete from netflow_router_resource where router_id like '10.17.%'");
+            Host.Exec("delete from conf_ne_router where id like 'T17%'");
+            Host.Exec("delete from conf_ne_port where id like '%ROUTER=10.17.%'");
+            Host.Exec("delete from netflow_important_app where department = 'T17部门'");
+            foreach (string t in new[] { "ip", "port", "ipport" })
+                Host.Exec("delete from nf_" + t + "_" + DateTime.Today.ToString("yyyyMMdd") + " where router_id like '10.17.%'");
         }
 
         static object Prop(object row, string name) { return row.GetType().GetProperty(name).GetValue(row); }

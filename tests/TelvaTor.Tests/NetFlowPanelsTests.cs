@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TelvaTor.Tests
 {
-    public class NetFlowPanelsTests
+    public class NetFlowPanelsTests : IDisposable
     {
         const string Router = "10.18.0.1";
         const string Src = "00001010000100100000000000000101";   // 10.18.0.5
@@ -20,14 +20,23 @@ namespace TelvaTor.Tests
         /// <summary>Today's flow table with one flow 10.18.0.5 -> 10.18.0.9 of 4096 bytes at 01:00-01:05 on port 1.</summary>
         static void PutFlow()
         {
-            Host.Exec("delete from netflow_white where ip_address like '10.18.%'");
             Host.Exec("call nf_create_table('1')");
+            new NetFlowPanelsTests().Dispose();
             string table = "nf_ip_" + DateTime.Today.ToString("yyyyMMdd");
-            Host.Db.ExeNonQuery("delete from " + table + " where router_id = :r", new[] { "r" }, new object[] { Router });
             Host.Db.ExeNonQuery("insert into " + table + " (router_id,src_ip,dst_ip,src_port,dst_port,protocol,in_bytes,start_time,end_time,input_port,output_port)"
                 + " values (:r,:s,:d,3000,80,6,4096,:t1,:t2,1,2)", new[] { "r", "s", "d", "t1", "t2" },
                 new object[] { Router, Src, Dst, DateTime.Today.AddHours(1), DateTime.Today.AddHours(1).AddMinutes(5) });
             Host.Exec("call nf_create_table('1')");
+        }
+
+        /// <summary>Removes the rows the tests put in.</summary>
+        public void Dispose()
+        {
+            Host.Exec("delete from netflow_white where ip_address like '10.18.%'");
+            Host.Exec("delete from netflow_router_resource where router_id = :p0", Router);
+            Host.Exec("delete from view_netflow_compressbyifindex where router_id = :p0", Router);
+            if (Host.Query("show tables like :p0", "nf_ip_" + DateTime.Today.ToString("yyyyMMdd")).Rows.Count > 0)
+                Host.Exec("delete from nf_ip_" + DateTime.Today.ToString("yyyyMMdd") + " where router_id = :p0", Router);
         }
 
         static object Prop(object row, string name) { return row.GetType().GetProperty(name).GetValue(row); }
@@ -113,7 +122,6 @@ namespace TelvaTor.Tests
         [Fact]
         public void RouterPortsInfos_ChartsAPortAndItsPagerIsShown()
         {
-            Host.Db.ExeNonQuery("delete from view_netflow_compressbyifindex where router_id = :r", new[] { "r" }, new object[] { Router });
             Host.Db.ExeNonQuery("insert into view_netflow_compressbyifindex (router_id,ifin,ifout,in_bytes,start_time,end_time) values (:r,18001,2,300,:t1,:t2)",
                 new[] { "r", "t1", "t2" }, new object[] { Router, DateTime.Now.AddMinutes(-20), DateTime.Now.AddMinutes(-10) });
             string start = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), end = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
