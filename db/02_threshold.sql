@@ -49,14 +49,7 @@ CREATE TABLE perf_conf_active_threshold_fun (
   start_time     DATE
 );
 
-CREATE TABLE perf_conf_active_threshold_hld (
-  resid          VARCHAR2(20),
-  obj_id         VARCHAR2(200),
-  para_name      VARCHAR2(50),
-  curr_high_base NUMBER(16,3),
-  curr_low_base  NUMBER(16,3),
-  start_time     DATE
-);
+CREATE TABLE perf_conf_active_threshold_hld LIKE perf_conf_active_threshold_fun;
 
 -- Days left out of the baselines (name spelled as the code spells it)
 CREATE TABLE perf_conf_acitve_date_config (

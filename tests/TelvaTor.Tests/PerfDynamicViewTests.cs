@@ -105,6 +105,11 @@ namespace TelvaTor.Tests
             Host.Invoke(view, "btnStopView_Click", null, EventArgs.Empty);
             Assert.True(Host.Field<SimpleButton>(view, "bTChart").Enabled);
             Assert.True(Host.Field<TreeView>(view, "tvPerfTree").Enabled);
+
+            // The panel toggle hides the left panel and shows the arrow from the Icon folder.
+            Host.Invoke(view, "pictureBoxLeft_Click", null, EventArgs.Empty);
+            Assert.False(Host.Field<Control>(view, "panelLeft").Visible);
+            Assert.NotNull(Host.Field<PictureEdit>(view, "pictureBoxLeft").Image);
         }
 
         /// <summary>Mend MainView.cs:484: with 3 or fewer history rows no interpolator was seeded, every refresh failed.</summary>
