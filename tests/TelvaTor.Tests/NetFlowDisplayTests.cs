@@ -61,6 +61,9 @@ namespace TelvaTor.Tests
                 Host.Exec("delete from nf_" + t + "_" + DateTime.Today.ToString("yyyyMMdd") + " where router_id like '10.17.%'");
         }
 
+        /// <summary>FunIndex 14 draws the last 30 minutes and refuses a span across midnight, so it can't run before 00:30.</summary>
+        static bool Before0030() { return DateTime.Now.TimeOfDay < TimeSpan.FromMinutes(31); }
+
         static object Prop(object row, string name) { return row.GetType().GetProperty(name).GetValue(row); }
 
         static object[] Rows(object owner, string grid)
@@ -201,6 +204,7 @@ namespace TelvaTor.Tests
         [Fact]
         public void Fun14_OpensDrawnOnTheGivenRouterPortAndLink()
         {
+            if (Before0030()) return;
             PutFlows();
             using (NetFlowDisplay form = (NetFlowDisplay)Host.Call(14, R1 + "$$1$$T17链路"))
             {
@@ -212,6 +216,7 @@ namespace TelvaTor.Tests
         [Fact]
         public void Fun14_ConfirmingTheGivenLinkAgainKeepsItsRouterAndPort()
         {
+            if (Before0030()) return;
             PutFlows();
             using (NetFlowDisplay form = (NetFlowDisplay)Host.Call(14, R1 + "$$1$$T17链路"))
             {
