@@ -75,8 +75,6 @@ namespace TelvaTor
 			this.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134))); 
 			dateTimePStart.Text = start_time;
 			dateTimePEnd.Text = end_time;
-			UCPages.Dock = DockStyle.Bottom;
-			this.panelListView.Controls.Add(UCPages);
 		}
 
 		/// <summary>
@@ -540,7 +538,7 @@ namespace TelvaTor
 			{
 				in_percent = (in_bytes * 100)/count;
 				out_percent = (out_bytes * 100)/count;
-				_data = new DataTable();
+				DataTable _data = new DataTable();
 				_data.Columns.Add("port");//端口
 				_data.Columns.Add("流入流量百分比");
 				_data.Columns.Add("流出流量百分比");

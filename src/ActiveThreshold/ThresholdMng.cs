@@ -691,19 +691,21 @@ namespace TelvaTor.ActiveThreshold
                 {
                     month = DateTime.Today.AddDays(-i).Month;
                     day = DateTime.Today.AddDays(-i).Day;
-                    sql = "select  count(*)  from perf_conf_acitve_date_config where vmonth=" + month + " and extract(day from vday)=" + day + "";
+                    sql = "select  count(*)  from perf_conf_acitve_date_config where vmonth=" + month + " and vday=" + day + "";
                     dtDate = oraAgent.ExeQuery(sql);
                     if (dtDate.Rows[0][0].ToString() != "0")
                     {
-                        // The year is that of the day looked at, so that on 5 January, 28
+                        // Only the month and day are stored in the config table, so the year has
+                        // to be rebuilt here. For December it is taken from 365 days ago. For
+                        // other months it is the current year. For example, on 5 January, 28
                         // December becomes last year's date.
                         if (month == 12)
                         {
-                            dateStr.Append((DateTime.Today.AddDays(-i).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
+                            dateStr.Append((DateTime.Today.AddDays(-365).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
                         }
                         else
                         {
-                            dateStr.Append((DateTime.Today.AddDays(-i).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
+                            dateStr.Append((DateTime.Today.AddDays(0).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
                         }
                         dateStr.Append(",");
                         emptyDate = emptyDate + 1;

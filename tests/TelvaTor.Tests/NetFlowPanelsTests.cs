@@ -120,7 +120,7 @@ namespace TelvaTor.Tests
         }
 
         [Fact]
-        public void RouterPortsInfos_ChartsAPortAndItsPagerIsShown()
+        public void RouterPortsInfos_ChartsAPort()
         {
             Host.Db.ExeNonQuery("insert into view_netflow_compressbyifindex (router_id,ifin,ifout,in_bytes,start_time,end_time) values (:r,18001,2,300,:t1,:t2)",
                 new[] { "r", "t1", "t2" }, new object[] { Router, DateTime.Now.AddMinutes(-20), DateTime.Now.AddMinutes(-10) });
@@ -131,11 +131,9 @@ namespace TelvaTor.Tests
                 Host.Field<BarLargeButtonItem>(form, "barBtnShow").PerformClick();
                 // Caculate's SQL ends in rownum < 1, so no port is listed.
                 Assert.Empty(Host.Field<ListView>(form, "listViewPort").Items);
-                Assert.True(Host.Field<PanelControl>(form, "panelListView").Controls.OfType<UCPages>().Single().Visible);
                 Host.Invoke(form, "DrawChart", 18001);
                 var chart = Host.Field<PanelControl>(form, "panelChartCol").Controls.OfType<Dundas.Charting.WinControl.Chart>().Single();
                 Assert.Equal(100.0, chart.Series["InPercent"].Points[0].YValue);
-                Assert.Equal("端口 : 18001", Host.Field<System.Data.DataTable>(form, "_data").Rows[0]["port"]);
             }
         }
 

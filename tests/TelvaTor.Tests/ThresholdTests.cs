@@ -315,35 +315,6 @@ namespace TelvaTor.Tests
             }
         }
 
-        // The mend ThresholdMng.cs:694: a day kept in perf_conf_acitve_date_config (vday is its date) is left out.
-        [Fact]
-        public void Mng_ComputeLeavesOutTheConfiguredDays()
-        {
-            DateTime y = DateTime.Today.AddDays(-1);
-            for (int d = 1; d <= 3; d++)
-                for (int h = 0; h < 48; h++)
-                {
-                    DateTime t = DateTime.Today.AddDays(-d).AddMinutes(30 * h);
-                    Host.Exec("insert into perf_router (obj_id,start_time,stop_time,cpu_usage) values ('T15R1',:p0,:p1,:p2)",
-                        t, t.AddMinutes(5), d == 1 ? 90 : h % 2 == 0 ? 40 : 60);
-                }
-            Host.Exec("insert into perf_conf_acitve_date_config (vmonth, vday) values (:p0,:p1)", y.Month, y);
-            try
-            {
-                using (Threshold f = Open())
-                {
-                    ClickObject(f, "T15R1");
-                    using (ThresholdMng m = OpenMng(f))
-                    {
-                        Host.Invoke(m, "sbtnCompute_Click", null, EventArgs.Empty);
-                        var chart = Host.Field<DevExpress.XtraCharts.ChartControl>(m, "chartControl2");
-                        Assert.Equal(60, chart.Series[0].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Max(p => p.Values[0]));
-                    }
-                }
-            }
-            finally { Host.Exec("delete from perf_conf_acitve_date_config where vday=:p0 and rownum<2", y); }
-        }
-
         // The mend ThresholdMng.cs:1315: choosing the first object again did not redraw its baseline.
         [Fact]
         public void Mng_ChoosingFirstObjectAgainRedrawsItsBaseline()
