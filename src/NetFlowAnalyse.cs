@@ -216,6 +216,7 @@ namespace TelvaTor
         }
 
         private string strRealRouterIP;
+        private System.Collections.Generic.Dictionary<string, string> realRouterIPs = new System.Collections.Generic.Dictionary<string, string>();
         /// <summary>
         /// 显示路由器列表
         /// </summary>
@@ -246,6 +247,7 @@ namespace TelvaTor
                 }
                 else
                     Caption = "路由器-" + id;
+                realRouterIPs[id] = strRealRouterIP;
 
                 vFindNode = this.trLstObj.AppendNode(new object[] { Caption }, null);
                 vFindNode.Tag = id;
@@ -563,8 +565,8 @@ namespace TelvaTor
             if (tln.Nodes.Count == 1 && tln.Nodes[0].GetDisplayText(0).Equals("Loading"))
             {
                 // A port without a label is named "Port(n)" by the query. The join key is built
-                // from the router ip parsed in ShowRouters, with quotes doubled.
-                string sql = string.Format("select distinct a.netflow_input_port,decode(b.user_label,null,'Port('||netflow_input_port||')',b.user_label) as user_label from netFlow_router_resource a,conf_ne_port b where a.router_id='{0}' and '$SUBNET=-1$ROUTER='||'{1}'||'$PORT='||a.netflow_input_port = b.id(+) order by a.netflow_input_port", ((object)tln.Tag).ToString().Replace("'", "''"), (this.strRealRouterIP ?? "").Replace("'", "''"));
+                // from this router's ip parsed in ShowRouters, with quotes doubled.
+                string sql = string.Format("select distinct a.netflow_input_port,decode(b.user_label,null,'Port('||netflow_input_port||')',b.user_label) as user_label from netFlow_router_resource a,conf_ne_port b where a.router_id='{0}' and '$SUBNET=-1$ROUTER='||'{1}'||'$PORT='||a.netflow_input_port = b.id(+) order by a.netflow_input_port", ((object)tln.Tag).ToString().Replace("'", "''"), realRouterIPs[((object)tln.Tag).ToString()].Replace("'", "''"));
                 DataTable dt = _dbAgent.ExeQuery(sql);
                 tln.Nodes.Clear();
                 TreeListNode vFindNode;

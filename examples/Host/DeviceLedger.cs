@@ -1,6 +1,7 @@
 // Stand-in for the host's device-ledger component (ComponentArray[1], GeneralComponentID.DeviceLedger), another part of
 // the host program; answers only the functions the plug-in calls: 37 (nothing), 50 (access-port status of an IP,
-// "1" open / "2" shut), GetIPJiLu / GetJWLYActiveProperty (a form showing the request), ChangeJWDKState (sets the status).
+// "1" open / "2" shut), GetIPJiLu / GetJWLYActiveProperty (a form showing the request), ChangeJWDKState (sets the status),
+// OpenApplicationManagement (shows a plain form itself).
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -28,6 +29,11 @@ namespace Host
                     XtraForm form = new XtraForm { Text = FunIndex == (int)GeneralFunctionType.GetIPJiLu ? "IP信息" : "接入设备" };
                     form.Controls.Add(new Label { Text = arg, Dock = DockStyle.Fill });
                     ReturnObj = form;
+                    break;
+                case (int)GeneralFunctionType.OpenApplicationManagement:
+                    XtraForm app = new XtraForm { Text = "应用管理" };
+                    app.Controls.Add(new Label { Text = "应用管理", Dock = DockStyle.Fill });
+                    app.Show();
                     break;
                 case (int)GeneralFunctionType.ChangeJWDKState:
                     string[] p = ClsCommonFun.SplitString("$$", arg);

@@ -345,6 +345,7 @@ namespace DevExpress.XtraEditors
             {
                 pc.InPopup = true;
                 if (pc.Parent != null) pc.Parent.Controls.Remove(pc);
+                pc.Location = Point.Empty;
                 ToolStripControlHost host = new ToolStripControlHost(pc);
                 host.AutoSize = false;
                 host.Size = pc.Size;

@@ -77,7 +77,7 @@ namespace TelvaTor.Tests
             return Rows(owner, grid).Single(r => value.Equals(Prop(r, key)));
         }
 
-        static TreeListNode Expand(NetFlowDisplay form, string router)
+        static TreeListNode Expand(Control form, string router)
         {
             TreeListNode node = Host.Field<TreeList>(form, "trLstObj").Nodes.First(n => router.Equals(n.Tag));
             Host.Invoke(form, "OnExpandTreeListNode", node);
@@ -112,6 +112,12 @@ namespace TelvaTor.Tests
             {
                 Assert.Equal(new[] { "T17A口1", "Port(2)" }, Expand(form, R1).Nodes.Select(n => n.GetDisplayText(0)));
                 Assert.Equal("T17B口1", Expand(form, R2).Nodes.Single().GetDisplayText(0));
+            }
+            // FunIndex 15's drop-down lists each router's own labels too.
+            using (NetFlowAnalyse panel = (NetFlowAnalyse)Host.Call(15, "0101$$10.17.1.1"))
+            {
+                Assert.Equal(new[] { "T17A口1", "Port(2)" }, Expand(panel, R1).Nodes.Select(n => n.GetDisplayText(0)));
+                Assert.Equal("T17B口1", Expand(panel, R2).Nodes.Single().GetDisplayText(0));
             }
         }
 
