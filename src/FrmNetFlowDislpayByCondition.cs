@@ -91,7 +91,7 @@ namespace TelvaTor
                 foreach (DataRow dr in Query(new NetflowAnalyzerSrc(), tableName, out total).Rows)
                 {
                     NetFlowSrcEntry entry = new NetFlowSrcEntry();
-                    entry.SrcIP = ToDotted(dr["src_ip"].ToString());
+                    entry.SrcIP = NetFlowDisplay.ip_convert_2to10(dr["src_ip"].ToString());
                     entry.InBytes = Convert.ToDouble(dr["in_bytes"]) / 1024;
                     entry.Range = Percent(dr, total);
                     rows.Add(entry);
@@ -104,7 +104,7 @@ namespace TelvaTor
                 foreach (DataRow dr in Query(new NetflowAnalyzerDst(), tableName, out total).Rows)
                 {
                     NetFlowDstEntry entry = new NetFlowDstEntry();
-                    entry.DstIP = ToDotted(dr["dst_ip"].ToString());
+                    entry.DstIP = NetFlowDisplay.ip_convert_2to10(dr["dst_ip"].ToString());
                     entry.InBytes = Convert.ToDouble(dr["in_bytes"]) / 1024;
                     entry.Range = Percent(dr, total);
                     rows.Add(entry);
@@ -117,8 +117,8 @@ namespace TelvaTor
                 foreach (DataRow dr in Query(new NetflowAnalyzerSess(), tableName, out total).Rows)
                 {
                     NetFlowSessEntry entry = new NetFlowSessEntry();
-                    entry.SrcIP = ToDotted(dr["src_ip"].ToString());
-                    entry.DstIP = ToDotted(dr["dst_ip"].ToString());
+                    entry.SrcIP = NetFlowDisplay.ip_convert_2to10(dr["src_ip"].ToString());
+                    entry.DstIP = NetFlowDisplay.ip_convert_2to10(dr["dst_ip"].ToString());
                     entry.InBytes = Convert.ToDouble(dr["in_bytes"]) / 1024;
                     entry.Range = Percent(dr, total);
                     rows.Add(entry);
@@ -151,19 +151,6 @@ namespace TelvaTor
                 case 17: return "UDP";
                 default: return "UNKNOWN";
             }
-        }
-
-        /// <summary>
-        /// 32位二进制串转为点分十进制
-        /// </summary>
-        private static string ToDotted(string bits)
-        {
-            if (bits.Length < 32)
-                return bits;
-            string[] parts = new string[4];
-            for (int i = 0; i < 4; i++)
-                parts[i] = Convert.ToInt32(bits.Substring(i * 8, 8), 2).ToString();
-            return string.Join(".", parts);
         }
 
         private static XtraTabPage NewPage(string name, string text, GridControl grid, params string[] fieldsAndCaptions)

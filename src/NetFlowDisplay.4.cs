@@ -196,7 +196,7 @@ namespace TelvaTor
 		/// Reverses ip_convert_10to2. It reads four 8-digit groups and returns them as a dotted
 		/// address. An empty input gives "". A shorter input makes Substring throw.
 		/// </summary>
-		private string ip_convert_2to10(string ori_ip)
+		internal static string ip_convert_2to10(string ori_ip)
 		{
 			string convert_ip = "";
 			if(ori_ip != "")
