@@ -538,7 +538,7 @@ namespace TelvaTor
                         this.gaugeContainer1.Labels.Add(labelCircular);
                         // This runs once per matched object, so the colouring and the threshold
                         // bands are applied again each time a needle is added.
-                        this.GetPointColor(count - 1);
+                        this.GetPointColor(count);
                         if (dtlimit.Rows.Count > 0) {
                             if (dtlimit.Rows[0]["tend_up"].ToString() == "1") {
                                 this.chartRangeMinToMax(dtlimit);

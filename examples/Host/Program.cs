@@ -2,6 +2,8 @@
 // Host.exe <FunIndex> [argument] shows what ClsGeneralInterface.FunGeneralInterface returns;
 // Host.exe <class name> [arguments] [method arguments] opens a public form or control of the plug-in that no FunIndex reaches.
 using System;
+using System.Collections;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using MetarCommonSupport;
@@ -41,8 +43,12 @@ namespace Host
                 var rest = new System.Collections.Generic.Queue<string>(args.Skip(1));
                 shown = ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(string)
                     ? (object)rest.Dequeue() : ClsDBAccess.CreateDBAgent()).ToArray());
-                // Further arguments name a public method of it and its string arguments (e.g. SetMonitorObject resId objId).
-                if (rest.Count > 0) type.GetMethod(rest.Dequeue()).Invoke(shown, rest.ToArray());
+                // Further arguments name a public method of it and its arguments (e.g. SetMonitorObject resId objId).
+                if (rest.Count > 0)
+                {
+                    var method = type.GetMethod(rest.Dequeue());
+                    method.Invoke(shown, method.GetParameters().Select(p => Argument(p.ParameterType, rest.Dequeue())).ToArray());
+                }
             }
             Form form = shown as Form;
             if (form == null && shown is Control)
@@ -55,6 +61,19 @@ namespace Host
             form.MdiParent = main;
             form.WindowState = FormWindowState.Maximized;
             form.Show();
+        }
+
+        // A string as it is, a DataTable the rows of the SELECT given, a Hashtable from "key=value;..." and another
+        // class from "Property=value;..." (each pair split at its last '=', so a key may be a filter such as obj_id='R1').
+        static object Argument(Type type, string text)
+        {
+            if (type == typeof(string)) return text;
+            if (type == typeof(DataTable)) return ClsDBAccess.CreateDBAgent().ExeQuery(text);
+            var pairs = text.Split(';').Select(s => new[] { s.Substring(0, s.LastIndexOf('=')), s.Substring(s.LastIndexOf('=') + 1) });
+            if (type == typeof(Hashtable)) return new Hashtable(pairs.ToDictionary(kv => kv[0], kv => kv[1]));
+            object value = Activator.CreateInstance(type);
+            foreach (var kv in pairs) type.GetProperty(kv[0]).SetValue(value, kv[1]);
+            return value;
         }
     }
 }

@@ -199,5 +199,21 @@ namespace TelvaTor.Tests
             Assert.Equal(new[] { "cRgreen", "cRorange", "cRRed" }, Gauge(g).CircularGauges["Default"].Ranges.Cast<CircularRange>().Select(r => r.Name).ToArray());
             g.Dispose();
         }
+
+        /// <summary>Mend Gauguchart.cs:540: the needles were coloured one short, so the last object's label stood apart.</summary>
+        [Fact]
+        public void Gauguchart_ComparesObjectsOnOneDial()
+        {
+            Host.Exec("INSERT INTO perf_conf_threshold VALUES ('0101', 'T19R1', 'cpu_usage', '90', '80', '70', '60', 1)");
+            DataTable dt = Host.Query("SELECT obj_id, cpu_usage FROM perf_router WHERE start_time > sysdate - interval 5 minute ORDER BY cpu_usage DESC");
+            DataTable limit = Host.Query("SELECT * FROM perf_conf_threshold WHERE obj_id = 'T19R1' AND para_name = 'cpu_usage'");
+            Gauguchart g = new Gauguchart();
+            g.getCompareChart(dt, limit, Cpu(), new System.Collections.Hashtable { { "obj_id = 'T19R1'", "T19实时路由" }, { "obj_id = 'T19R2'", "T19新路由" } });
+            CircularGauge dial = Gauge(g).CircularGauges["Default"];
+            Assert.Equal(new[] { 21.0, 32.0 }, dial.Pointers.Cast<CircularPointer>().Select(p => p.Value).OrderBy(v => v).ToArray());
+            Assert.Equal(new[] { 25f, 37f }, new[] { "0", "1" }.Select(n => Gauge(g).Labels[n].Location.Y).ToArray());
+            Assert.Equal(5, dial.Ranges.Cast<CircularRange>().Select(r => r.Name).Distinct().Count());
+            g.Dispose();
+        }
     }
 }
