@@ -168,6 +168,8 @@ namespace TelvaTor
                 if ((chartWidthFloat < 0) || (chartHeigthFloat < 0))
                 {
                     strLastError = "控件宽度为负值";
+                    this.dundasChart.ResumeLayout();
+                    this.control.ResumeLayout();
                     return false;
                 }
 
@@ -223,6 +225,8 @@ namespace TelvaTor
                 if (!OrderMonitorEntry(ref strPerfOrder))
                 {
                     this.strLastError = "监控字段排序出现错误";
+                    this.dundasChart.ResumeLayout();
+                    this.control.ResumeLayout();
                     return false;
                 }
                 string strAreaName = "";  // 区域名
@@ -559,6 +563,11 @@ namespace TelvaTor
             {
                 this.strLastError = "未知错误";
                 Console.WriteLine(e.ToString());
+                this.dundasChart.ResumeLayout();
+                if (this.control != null)
+                {
+                    this.control.ResumeLayout();
+                }
                 return false;
             }
         }
@@ -637,7 +646,9 @@ namespace TelvaTor
             }
             catch (Exception ie)
             {
+                this.dundasChart.ResumeLayout();
                 System.Console.WriteLine(ie.ToString());
+                throw;
             }
 
         }

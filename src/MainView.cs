@@ -286,6 +286,8 @@ namespace TelvaTor
                 if (fDefChartFieldWidth < 0 || fChartFieldHeight < 0)
                 {
                     strLastError = "控件宽度为负值";
+                    dundasChart.ResumeLayout();
+                    control.ResumeLayout();
                     return false;
                 }
 
@@ -355,6 +357,8 @@ namespace TelvaTor
                 if (OrderMonitorEntry(ref strParamNames) == false)
                 {
                     strLastError = "监控字段排序出现错误";
+                    dundasChart.ResumeLayout();
+                    control.ResumeLayout();
                     return false;
                 }
                 #endregion
@@ -592,6 +596,11 @@ namespace TelvaTor
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex.ToString());
+                dundasChart.ResumeLayout();
+                if (control != null)
+                {
+                    control.ResumeLayout();
+                }
                 return false;
             }
 
@@ -869,7 +878,8 @@ namespace TelvaTor
         /// <summary>
         /// Runs on the UI thread through addDataDel. It moves both axis bounds to the current
         /// window, clears every series, writes each metric's latest value into its title, and
-        /// reloads all points from dtPerfData. Exceptions are only logged.
+        /// reloads all points from dtPerfData. Exceptions are logged and passed on, so ReFreshData
+        /// returns false.
         /// </summary>
         private void AddData()
         {
@@ -929,8 +939,9 @@ namespace TelvaTor
             }
             catch (Exception ex)
             { 
-                
+                dundasChart.ResumeLayout();
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
         #endregion
