@@ -105,6 +105,8 @@ namespace TelvaTor
                 if (chartInnerW < 0 || chartInnerH < 0)
                 {
                     strLastError = "控件宽度为负值";
+                    this.dundasChart.ResumeLayout();
+                    this.control.ResumeLayout();
                     return false;
                 }
                 ArrayList deleteList = new ArrayList();
@@ -160,6 +162,8 @@ namespace TelvaTor
                 if (!OrderMonitorEntry(ref paramNames))//将监控对象进行排序
                 {
                     strLastError = "监控字段排序出现错误";
+                    this.dundasChart.ResumeLayout();
+                    this.control.ResumeLayout();
                     return false;
                 }
                 string strAreaName = "";
@@ -276,6 +280,11 @@ namespace TelvaTor
             {
                 strLastError = "未知错误";
                 Console.WriteLine(ex.ToString());
+                this.dundasChart.ResumeLayout();
+                if (this.control != null)
+                {
+                    this.control.ResumeLayout();
+                }
                 return false;
             }
         }
