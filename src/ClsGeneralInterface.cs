@@ -290,7 +290,7 @@ namespace TelvaTor
                             }
                             // A duplicate (0) or a failed check (-1) leaves the task disabled. The
                             // break leaves the switch on FunIndex, which skips the final ReturnObj
-                            // = true, so the result stays null.
+                            // = false, so the result stays null.
                             if (checkRes == 0 || checkRes == -1) break;
 
                             if (aUPPerCollect.SetAvilable(strTaskID, true))
@@ -311,10 +311,9 @@ namespace TelvaTor
                                 ClsShowSuggestMessage.ShowStartOrStopMessage("性能采集任务", aUPPerCollect.TaskName, false, false);
                             }
                         }
-                        // ReturnObj ends up true whenever the entry is valid, even if SetAvilable
-                        // failed or the duplicate check stopped the enable. Callers therefore
-                        // cannot use it to tell success from failure.
-                        ReturnObj = true;
+                        // ReturnObj is true only when SetAvilable succeeded, and false when it
+                        // failed.
+                        if (ReturnObj == null) ReturnObj = false;
                     }
                     else
                     {

@@ -306,8 +306,12 @@ namespace TelvaTor.Tests
             Assert.Contains("T13同类型", ObvarelMessageBox.LastText);
             Assert.Equal("1", Cell("SELECT isvalid FROM perf_task WHERE task_id = 13002"));
 
-            Assert.Equal(true, Host.Call(23, new object[] { Entry("0102", "T13P1", "T13同类型"), 1 }));
+            PerfCollectTaskEntry other = Entry("0102", "T13P1", "T13同类型");
+            Assert.Equal(true, Host.Call(23, new object[] { other, 1 }));
             Assert.Equal("1", Cell("SELECT isvalid FROM perf_task WHERE task_id = 13004"));
+            // A task deleted in the meantime can't be disabled.
+            Host.Exec("DELETE FROM perf_task WHERE task_id = 13004");
+            Assert.Equal(false, Host.Call(23, new object[] { other, 1 }));
             Assert.Equal(true, Host.Call(23, new object[] { entry, 0 }));
             Assert.Equal("0", Cell("SELECT isvalid FROM perf_task WHERE task_id = 13002"));
             Assert.Equal("启用", entry.IsAvailable);
