@@ -209,7 +209,7 @@ namespace TelvaTor
                     "dic_resperfindex.perfdimension,physicalenfield from perf_conf_active_threshold,dic_resperfindex " +
                     "where perf_conf_active_threshold.resid =dic_resperfindex.resid and " +
                     "perf_conf_active_threshold.para_name =dic_resperfindex.physicalenfield and perf_conf_active_threshold.resid = '{0}' " +
-                    " and obj_id is null and perf_conf_active_threshold.para_name='{1}' ", EscapeLiteral(o.Resid), EscapeLiteral(o2.ParaEnfield));
+                    " and obj_id is null and perf_conf_active_threshold.para_name='{1}' ", EscapeLiteral(o.Resid), EscapeLiteral(o2 == null ? null : o2.ParaEnfield));
             }
             // Appended after the whole WHERE clause, so each fragment must begin with " and ".
             if (s != null) sql1 += s;
