@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using ObvarelCommonSupport;
 
 namespace TelvaTor
@@ -42,19 +43,19 @@ namespace TelvaTor
             {
                 case NetFlowAnalyzerType.Router:
                         strCondition = string.Format(" router_id = '{0}' and start_time >= to_date('{1}','yyyy-MM-dd hh24:mi:ss') and end_time <= to_date('{2}','yyyy-MM-dd hh24:mi:ss')",
-                           naEntry.Value, dateTimeStart.ToString(), dateTimeEnd.ToString());
+                           naEntry.Value, dateTimeStart.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), dateTimeEnd.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
                 case NetFlowAnalyzerType.Port:
                     
                     if (strFlow.Trim() == "")
                     {
                         strCondition = string.Format(" router_id = '{0}' and  (input_port={1} or output_port={1})  and start_time >= to_date('{2}','yyyy-MM-dd hh24:mi:ss') and end_time <= to_date('{3}','yyyy-MM-dd hh24:mi:ss')",
-                        naEntry.ParentValue,naEntry.Value, dateTimeStart.ToString(), dateTimeEnd.ToString());
+                        naEntry.ParentValue,naEntry.Value, dateTimeStart.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), dateTimeEnd.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                     }
                     else
                     {
                         strCondition = string.Format(" router_id = '{0}' and "+strFlow+"={1} and start_time >= to_date('{2}','yyyy-MM-dd hh24:mi:ss') and end_time <= to_date('{3}','yyyy-MM-dd hh24:mi:ss')",
-                        naEntry.ParentValue, naEntry.Value, dateTimeStart.ToString(), dateTimeEnd.ToString());
+                        naEntry.ParentValue, naEntry.Value, dateTimeStart.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), dateTimeEnd.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                     }
                     break;
             }
@@ -198,7 +199,7 @@ namespace TelvaTor
             }
             foreach (string table in tables)
             {
-                if (table.ToLower().Contains(strFindTable))
+                if (table.ToLower().Contains(strFindTable) && !(strFindTable == "port_" && table.ToLower().Contains("ipport_")))
                 {
                     resultTableName = table;
                     break;

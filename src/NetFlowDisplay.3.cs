@@ -778,8 +778,8 @@ namespace TelvaTor
                 strSqlCondition += string.Format(" and ({0})", strSqlFilter);
                 // Only flows that lie completely inside the range are counted: they must start at
                 // or after the start time and end at or before the end time.
-                strSqlCondition += string.Format(" and start_time >= to_date('{0}','yyyy-MM-dd hh24:mi:ss')", this._curStartTime.ToString());
-                strSqlCondition += string.Format(" and end_time <= to_date('{0}','yyyy-MM-dd hh24:mi:ss')", _curEndTime.ToString());
+                strSqlCondition += string.Format(" and start_time >= to_date('{0}','yyyy-MM-dd hh24:mi:ss')", this._curStartTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                strSqlCondition += string.Format(" and end_time <= to_date('{0}','yyyy-MM-dd hh24:mi:ss')", _curEndTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 strSqlCondition += " group by dst_ip ,protocol,src_ip ";
 
                 DataTable dt = Pub._DBAgent.ExeQuery(strSqlCondition);

@@ -728,9 +728,8 @@ namespace TelvaTor.ActiveThreshold
 
                 // This sets the normal band to mean ± 3 standard deviations, rounded to 3 places,
                 // over the whole window. For example, a mean of 50 and a stddev of 4 give low 38
-                // and high 62. The DateTime values are concatenated using the current culture's
-                // ToString, and the format mask given to to_date has to match that text.
-                querySql = "Select round(avg(" + pname + ")-3*stddev(" + pname + "),3),round(avg(" + pname + ")+3*stddev(" + pname + "),3) from " + tablename + " where obj_id='" + EscapeSql(objid) + "' and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate) + "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today + "','yyyy-MM-dd HH24:MI:SS')" + sql;
+                // and high 62.
+                querySql = "Select round(avg(" + pname + ")-3*stddev(" + pname + "),3),round(avg(" + pname + ")+3*stddev(" + pname + "),3) from " + tablename + " where obj_id='" + EscapeSql(objid) + "' and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')" + sql;
                 dtDate = oraAgent.ExeQuery(querySql);
                 // An empty first or second column means there were no samples in the window, so
                 // nothing is computed.
@@ -743,8 +742,8 @@ namespace TelvaTor.ActiveThreshold
                 //获取过去每天所有正常值所处的日期,并存入到List<DateTime>中去
                 querySql = "select distinct to_char(start_time,'yyyy-MM-dd') as start_time from " + tablename + " where obj_id='" + EscapeSql(objid) + "' and " + pname + ">" + low
                                         + " and " + pname + "<" + high
-                                        + " and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate) +
-                                        "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today + "','yyyy-MM-dd HH24:MI:SS')" + sql + " order by start_time";
+                                        + " and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate).ToString("yyyy-MM-dd HH:mm:ss") +
+                                        "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')" + sql + " order by start_time";
                 dtDate = oraAgent.ExeQuery(querySql);
                 foreach (DataRow row in dtDate.Rows)
                 {
@@ -754,8 +753,8 @@ namespace TelvaTor.ActiveThreshold
                 //获取每次汇报数据（去掉异常日期的数据）
                 querySql = "select obj_id,start_time,stop_time," + pname + " from " + tablename + " where obj_id='" + EscapeSql(objid) + "' and " + pname + ">" + low
                                         + " and " + pname + "<" + high
-                                        + " and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate) +
-                                        "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today + "','yyyy-MM-dd HH24:MI:SS')" + sql + " order by start_time";
+                                        + " and start_time>=to_date('" + DateTime.Today.AddDays(-30 - emptyDate).ToString("yyyy-MM-dd HH:mm:ss") +
+                                        "','yyyy-MM-dd HH24:MI:SS') and stop_time<=to_date('" + DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS')" + sql + " order by start_time";
                 dtDate = oraAgent.ExeQuery(querySql);
                 int ln = 0;
                 List<decimal> lstpim = new List<decimal>();
@@ -829,7 +828,7 @@ namespace TelvaTor.ActiveThreshold
                     decimal h = lstpim[lstpim.Count - 1];
                     decimal l = lstpim[0];
                     //插入到表中
-                    String insertsql = "insert into perf_conf_active_threshold_fun values ('" + EscapeSql(resid) + "', '" + EscapeSql(objid) + "', '" + EscapeSql(paraname) + "'," + h + ",  " + l + ", to_date('" + DateTime.Today.AddDays(-1).AddMinutes(i * 5) + "','yyyy-MM-dd HH24:MI:SS'))";
+                    String insertsql = "insert into perf_conf_active_threshold_fun values ('" + EscapeSql(resid) + "', '" + EscapeSql(objid) + "', '" + EscapeSql(paraname) + "'," + h + ",  " + l + ", to_date('" + DateTime.Today.AddDays(-1).AddMinutes(i * 5).ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS'))";
                     oraAgent.ExeNonQuery(insertsql);
 
                     lstpim1.Clear();

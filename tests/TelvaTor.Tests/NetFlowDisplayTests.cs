@@ -2,7 +2,9 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -145,6 +147,23 @@ namespace TelvaTor.Tests
                 Assert.Equal(3, Rows(form, "gridCtrSess").Length);
                 Assert.Equal("总流量：310.0000KB ", Host.Field<LabelControl>(form, "lblSessionTotal").Text);
             }
+        }
+
+        [Fact]
+        public void Fun12_DrawsOnAMachineOfAnotherCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (NetFlowDisplay form = OpenDrawn())
+                {
+                    Assert.Equal(300.0, Prop(Row(form, "gridCtrSpAPP", "IP", "10.17.1.5"), "InBytes"));
+                    Select(form, "tabPageApp");
+                    Assert.Equal("总流量：310.0000KB", Host.Field<LabelControl>(form, "lblAppTotal").Text);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
