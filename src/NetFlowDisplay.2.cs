@@ -144,6 +144,9 @@ namespace TelvaTor
         {
             // 1. 向ImageList内添加图象
             int i;
+            for (i = 0; i < imageCollection1.Images.Count; i++)
+                imageCollection1.Images[i].Dispose();
+            imageCollection1.Images.Clear();
             // Twelve images are added on every call: one for the "全部" entry and up to eleven slice
             // colours.
             for (i = 0; i < 12; i++)
