@@ -37,9 +37,9 @@ namespace TelvaTor
                 // an empty string or a formatted size throws FormatException from Convert.ToInt64.
                 long resultx = Convert.ToInt64(((ListViewItem)x).SubItems[col].Text.ToString());
                 long resulty = Convert.ToInt64(((ListViewItem)y).SubItems[col].Text.ToString());
-                // Returns 0 when x is larger and 1 otherwise; equal values and smaller x both give
-                // 1.
-                return resultx > resulty ? 0 : 1;
+                // Larger values sort first: a negative value when x is larger, zero when equal and
+                // a positive value when smaller.
+                return resulty.CompareTo(resultx);
             }
         }
 
