@@ -422,8 +422,8 @@ namespace TelvaTor
 				for(int i=0;i<data.Rows.Count;i++)
 				{
 					string port = data.Rows[i]["ifin"].ToString();
-					// The row position is passed as the list item index that Caculate writes its
-					// subitems to.
+					// The row position is passed as index; Caculate writes its subitems to the
+					// item it adds.
 					Caculate(Convert.ToInt32(port),i);
 				}
 			}
@@ -440,7 +440,7 @@ namespace TelvaTor
 			sqlcom = "";
 			sqlcom += "SELECT in_bytes,start_time ";
 			sqlcom += "FROM view_netflow_compressbyifindex ";
-			sqlcom += "WHERE rownum < 1";
+			sqlcom += "WHERE ifin = '" + port + "' AND router_id = '" + EscapeSql(_router_id) + "'";
 			DataTable data1 = _dbAgent.ExeQuery(sqlcom);
 			long count = 0;
 			float in_percent = 0;
@@ -456,7 +456,7 @@ namespace TelvaTor
 				count += in_bytes;
 			}
 			string sqlcom1 = "";
-			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where rownum<1 AND ifout = '" + port + "'";
+			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where router_id = '" + EscapeSql(_router_id) + "' AND ifout = '" + port + "'";
 			DataTable data2 = _dbAgent.ExeQuery(sqlcom1);
 			if(data2 != null && data2.Rows.Count > 0)
 			{
@@ -474,7 +474,7 @@ namespace TelvaTor
 				// a float, e.g. 1 byte in and 2 bytes out give 100/3 = 33 and 200/3 = 66.
 				in_percent = (in_bytes * 100)/count;
 				out_percent = (out_bytes * 100)/count;
-				this.listViewPort.Items.Add(port.ToString());
+				index = this.listViewPort.Items.Add(port.ToString()).Index;
 				// Subitem 0 is the port text, so after these adds 1 holds the in bytes, 2 the out
 				// bytes and 3 the in percentage.
 				this.listViewPort.Items[index].SubItems.Add(in_bytes.ToString());

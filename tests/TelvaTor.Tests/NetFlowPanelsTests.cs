@@ -122,15 +122,17 @@ namespace TelvaTor.Tests
         [Fact]
         public void RouterPortsInfos_ChartsAPort()
         {
-            Host.Db.ExeNonQuery("insert into view_netflow_compressbyifindex (router_id,ifin,ifout,in_bytes,start_time,end_time) values (:r,18001,2,300,:t1,:t2)",
-                new[] { "r", "t1", "t2" }, new object[] { Router, DateTime.Now.AddMinutes(-20), DateTime.Now.AddMinutes(-10) });
+            // Port 18000 comes first and has no traffic, so it gets no list row.
+            foreach (int[] row in new[] { new[] { 18000, 0 }, new[] { 18001, 300 } })
+                Host.Db.ExeNonQuery("insert into view_netflow_compressbyifindex (router_id,ifin,ifout,in_bytes,start_time,end_time) values (:r,:p,2,:b,:t1,:t2)",
+                    new[] { "r", "p", "b", "t1", "t2" }, new object[] { Router, row[0], row[1], DateTime.Now.AddMinutes(-20), DateTime.Now.AddMinutes(-10) });
             string start = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), end = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             using (RouterPortsInfos form = new RouterPortsInfos(Router, Host.Db, start, end))
             {
                 form.Show();
                 Host.Field<BarLargeButtonItem>(form, "barBtnShow").PerformClick();
-                // Caculate's SQL ends in rownum < 1, so no port is listed.
-                Assert.Empty(Host.Field<ListView>(form, "listViewPort").Items);
+                ListViewItem item = Assert.Single(Host.Field<ListView>(form, "listViewPort").Items.Cast<ListViewItem>());
+                Assert.Equal(new[] { "18001", "300", "0", "100", "0" }, item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                 Host.Invoke(form, "DrawChart", 18001);
                 var chart = Host.Field<PanelControl>(form, "panelChartCol").Controls.OfType<Dundas.Charting.WinControl.Chart>().Single();
                 Assert.Equal(100.0, chart.Series["InPercent"].Points[0].YValue);
