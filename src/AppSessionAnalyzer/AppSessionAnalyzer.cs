@@ -1,4 +1,4 @@
-// Namespace imported by NetFlowDisplay.6.cs; no type of it is used there.
+// Namespace imported by NetFlowDisplay.MenuActions.cs; no type of it is used there.
 namespace TelvaTor.AppSessionAnalyzer
 {
     /// <summary>
