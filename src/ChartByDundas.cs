@@ -73,7 +73,7 @@ namespace TelvaTor
             string strParentFormID = "ResId=" + this.monitorParamCollection.GetResid() + li.Tag.ToString();
             string strError = "";
             object obj = null;
-            ClsGeneralInterface.ComponentArray[1].FunGeneralInterface(
+            ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface(
                 "", 37, strParentFormID, out obj, out strError);
 
             if (obj != null)

@@ -182,7 +182,7 @@ namespace TelvaTor
             object oForm = null;
             // Component 1, function code 37, returns the detail form for the clicked metric.
             // Anything that is not a Form is ignored.
-            ClsGeneralInterface.ComponentArray[1].FunGeneralInterface("", 37, strParam, out oForm, out strMessage);
+            ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface("", 37, strParam, out oForm, out strMessage);
             if (oForm != null)
             {
                 if (oForm is Form)

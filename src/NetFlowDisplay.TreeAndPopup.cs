@@ -445,7 +445,7 @@ namespace TelvaTor
                         // "2" disables port-down, and any other value disables the whole device
                         // submenu. When strErr is non-empty, the enabled state left from the
                         // previous popup is kept.
-                        ClsGeneralInterface.ComponentArray[1].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
+                        ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
                         if (string.IsNullOrEmpty(strErr))
                         {
                             pmBtnPortUp.Enabled = true;
@@ -503,7 +503,7 @@ namespace TelvaTor
                         string ipaddress = nfEntry.DstIP;
                         string strErr = "";
                         object status = "";
-                        ClsGeneralInterface.ComponentArray[1].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
+                        ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
                         if (string.IsNullOrEmpty(strErr))
                         {
                             pmBtnPortUp.Enabled = true;
@@ -562,7 +562,7 @@ namespace TelvaTor
                         string ipaddress = nfEntry.SrcIP;
                         string strErr = "";
                         object status = "";
-                        ClsGeneralInterface.ComponentArray[1].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
+                        ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
                         if (string.IsNullOrEmpty(strErr))
                         {
                             pmBtnPortUpSrc.Enabled = true;
@@ -583,7 +583,7 @@ namespace TelvaTor
                         ipaddress = nfEntry.DstIP;
                         // The same status and strErr variables are reused for the destination
                         // lookup, so the destination result overwrites the source one.
-                        ClsGeneralInterface.ComponentArray[1].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
+                        ClsGeneralInterface.ComponentArray[(int)GeneralComponentID.DeviceLedger].FunGeneralInterface("", 50, ipaddress, out status, out strErr);
                         if (string.IsNullOrEmpty(strErr))
                         {
                             pmBtnPortUpDst.Enabled = true;
