@@ -104,7 +104,7 @@ namespace TelvaTor
                 entry.Text = this.trLstObj.FocusedNode.GetDisplayText(0);
                 // Tag is a router id for top-level nodes and a port index for child nodes. The
                 // placeholder child "Loading" has no Tag, so confirming it throws here.
-                entry.Value = ((object)this.trLstObj.FocusedNode.Tag).ToString();
+                entry.Value = this.trLstObj.FocusedNode.Tag.ToString();
                 // Top-level nodes are routers. Their children are ports, which carry their
                 // router's id in ParentValue.
                 if (this.trLstObj.FocusedNode.ParentNode == null)
@@ -114,7 +114,7 @@ namespace TelvaTor
                 else
                 {
                     entry.Type = NetFlowAnalyzerType.Port;
-                    entry.ParentValue = ((object)this.trLstObj.FocusedNode.ParentNode.Tag).ToString();
+                    entry.ParentValue = this.trLstObj.FocusedNode.ParentNode.Tag.ToString();
                 }
                 this.popupContainerEdit.Text = entry.Text;
                 this.popupContainerEdit.Tag = entry;
@@ -566,7 +566,7 @@ namespace TelvaTor
             {
                 // A port without a label is named "Port(n)" by the query. The join key is built
                 // from this router's ip parsed in ShowRouters, with quotes doubled.
-                string sql = string.Format("select distinct a.netflow_input_port,decode(b.user_label,null,'Port('||netflow_input_port||')',b.user_label) as user_label from netFlow_router_resource a,conf_ne_port b where a.router_id='{0}' and '$SUBNET=-1$ROUTER='||'{1}'||'$PORT='||a.netflow_input_port = b.id(+) order by a.netflow_input_port", ((object)tln.Tag).ToString().Replace("'", "''"), realRouterIPs[((object)tln.Tag).ToString()].Replace("'", "''"));
+                string sql = string.Format("select distinct a.netflow_input_port,decode(b.user_label,null,'Port('||netflow_input_port||')',b.user_label) as user_label from netFlow_router_resource a,conf_ne_port b where a.router_id='{0}' and '$SUBNET=-1$ROUTER='||'{1}'||'$PORT='||a.netflow_input_port = b.id(+) order by a.netflow_input_port", tln.Tag.ToString().Replace("'", "''"), realRouterIPs[tln.Tag.ToString()].Replace("'", "''"));
                 DataTable dt = _dbAgent.ExeQuery(sql);
                 tln.Nodes.Clear();
                 TreeListNode vFindNode;

@@ -29,7 +29,7 @@ namespace TelvaTor
         private void InitRouters()
         {
             // Routers are first named through the IP-to-port mapping table. If that join returns
-            // no rows, the query on line 43 is used instead.
+            // no rows, the fallback query below is used instead.
             string sql = "select distinct a.router_id,b.obj_user_label as user_label from netFlow_router_resource a,view_global_obj b," +
                 "conf_ne_ip2port c where c.ip = a.router_id and c.element_id = b.obj_id(+)";
             System.Data.DataTable dataTable = _dbAgent.ExeQuery(sql);
@@ -205,7 +205,7 @@ namespace TelvaTor
                 // "2.0000KB".
                 double totalByte1 = Convert.ToDouble(_totalbytesApp) / 1024;
                 lblAppTotal.Text = "总流量：" + totalByte1.ToString("F4") + "KB";
-                // Page size 10 here must match _currentPageSizeApp, which is set on line 195.
+                // Page size 10 here must match _currentPageSizeApp, which is set below.
                 UCPagesApp.Initialize(count, 10);
                 return;
             }
@@ -411,8 +411,8 @@ namespace TelvaTor
 
             // 4. 初始化DevExpress.XtraGrid.GridControl的内容
             System.Data.DataTable dataTableApp = _NetflowAnalyzerApp.GetDataTable();
-            double range;
-            // The loop covers at most one page. The break on line 373 stops it at the last row, so
+            double inKBytes;
+            // The loop covers at most one page. The break at its end stops it at the last row, so
             // the final page can be shorter than the page size.
             for (int i = startIndex; i < startIndex + this._currentPageSizeApp; ++i)
             {
@@ -429,12 +429,12 @@ namespace TelvaTor
                 string strAppName = this.PortToName(iport);
                 string strProtocol = this.ProtocolToName(iProtocol);
                 // The grid shows traffic in KB. For example, 3072 bytes appears as 3.
-                range = System.Convert.ToDouble(dataTableApp.Rows[i]["in_bytes"]) / 1024;	//流量单位为KBytes
+                inKBytes = System.Convert.ToDouble(dataTableApp.Rows[i]["in_bytes"]) / 1024;	//流量单位为KBytes
                 NetFlowAppEntry NetFlowApp = new NetFlowAppEntry();
                 NetFlowApp.AppName = strAppName;
                 NetFlowApp.DstPort = System.Convert.ToInt32(dataTableApp.Rows[i]["dst_port"]);
                 NetFlowApp.Protocol = strProtocol;
-                NetFlowApp.InBytes = range;
+                NetFlowApp.InBytes = inKBytes;
                 NetFlowApp.Range = percent;
                 NetFlowApp.ProtocolValue = iProtocol;
                 altAPP.Add(NetFlowApp);
@@ -700,7 +700,7 @@ namespace TelvaTor
             _totalbytesDst = totalBytes;
             double totalByte2 = Convert.ToDouble(_totalbytesDst) / 1024;
             lblDestTotal.Text = "总流量：" + totalByte2.ToString("F4") + "KB";
-            // Page size 10 here must match _currentPageSizeDst, which is set on line 634.
+            // Page size 10 here must match _currentPageSizeDst, which is set below.
             UCPagesDst.Initialize(count, 10);
 
             System.Data.DataTable dataTableDst = _NetflowAnalyzerDst.GetDataTable();

@@ -727,14 +727,14 @@ namespace TelvaTor
                     for (int j = 0; j < ip.Length; j++)
                     {
 
-                        string strIP_10 = ip_convert_10to2(ip[j]);
+                        string strIP_2 = ip_convert_10to2(ip[j]);
                         DataRow drInsert = _dtSpAppInfo.NewRow();
                         drInsert["department"] = dtRecords.Rows[i]["department"];
                         drInsert["system_name"] = dtRecords.Rows[i]["system_name"];
                         drInsert["ip"] = ip[j];
                         // ip_2 holds the converted form of the address that the flow table is
                         // compared against. The ip column keeps the configured text for display.
-                        drInsert["ip_2"] = strIP_10;
+                        drInsert["ip_2"] = strIP_2;
                         drInsert["issrcip"] = ChangeToCn(issrcip[j]);
                         _dtSpAppInfo.Rows.Add(drInsert);
                     }

@@ -244,18 +244,18 @@ namespace TelvaTor
         {
             try
             {
-                // On any tab other than 2, 3 or 4, where stays empty and the request is still sent
+                // On any tab other than 2, 3 or 4, serverIp stays empty and the request is still sent
                 // with an empty ServerId.
-                string where = "";
+                string serverIp = "";
                 switch (tabControl1.SelectedTabPageIndex)
                 {
                     case 2: //流量源IP排行
                         NetFlowSrcEntry srcEntry = altSrc[gridViewSrc.GetDataSourceRowIndex(gridViewSrc.FocusedRowHandle)] as NetFlowSrcEntry;
-                        where = srcEntry.SrcIP;
+                        serverIp = srcEntry.SrcIP;
                         break;
                     case 3: //流量目的IP排行
                         NetFlowDstEntry dstEntry = altDst[gridViewDst.GetDataSourceRowIndex(gridViewDst.FocusedRowHandle)] as NetFlowDstEntry;
-                        where = dstEntry.DstIP;
+                        serverIp = dstEntry.DstIP;
                         break;
                     case 4:
                         if (IsSrcOrDst == "Src")
@@ -263,16 +263,16 @@ namespace TelvaTor
                             // The session tab reads _altSess here, while the IP-info handlers read
                             // altSess.
                             NetFlowSessEntry entry = _altSess[gridViewSess.GetDataSourceRowIndex(gridViewSess.FocusedRowHandle)] as NetFlowSessEntry;
-                            where = entry.SrcIP;
+                            serverIp = entry.SrcIP;
                         }
                         else
                         {
                             NetFlowSessEntry entry = _altSess[gridViewSess.GetDataSourceRowIndex(gridViewSess.FocusedRowHandle)] as NetFlowSessEntry;
-                            where = entry.DstIP;
+                            serverIp = entry.DstIP;
                         }
                         break;
                 }
-                string paras = string.Format("ServerId={0}$$NewPortStatus={1}", where, newPortStatus);
+                string paras = string.Format("ServerId={0}$$NewPortStatus={1}", serverIp, newPortStatus);
 
                 object objOut;
                 string strErr = "";

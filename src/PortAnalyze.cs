@@ -14,7 +14,7 @@ namespace TelvaTor
 	/// </summary>
 	public class PortAnalyze : DevExpress.XtraEditors.XtraForm
 	{
-		private string srcPort;
+		private string dstPort;
 		private int _currentPageNumApp;	
 		private int _currentPageSizeApp;
 		private string _curAppOrder;
@@ -47,13 +47,13 @@ namespace TelvaTor
 		private DevExpress.XtraGrid.Columns.GridColumn gridColAPPRange;
 		private System.ComponentModel.IContainer components = null;
 
-		public PortAnalyze(string srcPort,string _time,DateTime datetime,string strRouterIP)
+		public PortAnalyze(string dstPort,string _time,DateTime datetime,string strRouterIP)
 		{
 			//
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
-			this.srcPort = srcPort;
+			this.dstPort = dstPort;
 			_Time = _time;
 			_currentTime = datetime;
             selectedRouterID = strRouterIP;
@@ -75,7 +75,7 @@ namespace TelvaTor
 			{
 				return 0;
 			}
-			string strSql=String.Format( "select count(*) as row_count,sum(in_bytes) as in_bytes from (select src_port,sum(in_bytes) as in_bytes from {0} where dst_port='" + (srcPort ?? "").Replace("'", "''") + "' " + _Time + " group by src_port,protocol)",TableName);
+			string strSql=String.Format( "select count(*) as row_count,sum(in_bytes) as in_bytes from (select src_port,sum(in_bytes) as in_bytes from {0} where dst_port='" + (dstPort ?? "").Replace("'", "''") + "' " + _Time + " group by src_port,protocol)",TableName);
 
 			DataTable dt=Pub._DBAgent.ExeQuery(strSql);
 			if (Convert.ToInt32(dt.Rows[0]["row_count"])>0)
@@ -121,7 +121,7 @@ namespace TelvaTor
 				minRecord = 0;
 			}
 			string strSql=String.Format("select src_port,dst_port,protocol,sum(in_bytes) as in_bytes,min(start_time) as start_time  from {0} "
-                + "where dst_port='" + (srcPort ?? "").Replace("'", "''") + "' " + _Time + " group by dst_port,protocol,src_port ORDER BY " + order_name,TableName);
+                + "where dst_port='" + (dstPort ?? "").Replace("'", "''") + "' " + _Time + " group by dst_port,protocol,src_port ORDER BY " + order_name,TableName);
 			if (order == SortOrder.Descending) strSql += " desc ";
 			DataSet ds = Pub._DBAgent.ExeQuery(strSql, minRecord, this._currentPageSizeApp, "Query");
 			DataTable dt = ds.Tables["Query"];

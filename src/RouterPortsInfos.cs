@@ -441,39 +441,39 @@ namespace TelvaTor
 			sqlcom += "SELECT in_bytes,start_time ";
 			sqlcom += "FROM view_netflow_compressbyifindex ";
 			sqlcom += "WHERE ifin = '" + port + "' AND router_id = '" + EscapeSql(_router_id) + "'";
-			DataTable data1 = _dbAgent.ExeQuery(sqlcom);
-			long count = 0;
+			DataTable inRows = _dbAgent.ExeQuery(sqlcom);
+			long totalBytes = 0;
 			float in_percent = 0;
 			float out_percent = 0;
 			long in_bytes = 0;
 			long out_bytes = 0;
-			if(data1 != null && data1.Rows.Count > 0)
+			if(inRows != null && inRows.Rows.Count > 0)
 			{
-				for(i = 0;i <data1.Rows.Count;i++)
+				for(i = 0;i <inRows.Rows.Count;i++)
 				{
-					in_bytes += Convert.ToInt64(data1.Rows[i]["in_bytes"]);
+					in_bytes += Convert.ToInt64(inRows.Rows[i]["in_bytes"]);
 				}
-				count += in_bytes;
+				totalBytes += in_bytes;
 			}
 			string sqlcom1 = "";
 			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where router_id = '" + EscapeSql(_router_id) + "' AND ifout = '" + port + "'";
-			DataTable data2 = _dbAgent.ExeQuery(sqlcom1);
-			if(data2 != null && data2.Rows.Count > 0)
+			DataTable outRows = _dbAgent.ExeQuery(sqlcom1);
+			if(outRows != null && outRows.Rows.Count > 0)
 			{
-				for(i = 0;i < data2.Rows.Count;i++)
+				for(i = 0;i < outRows.Rows.Count;i++)
 				{
-					out_bytes += Convert.ToInt64(data2.Rows[i]["in_bytes"]);
+					out_bytes += Convert.ToInt64(outRows.Rows[i]["in_bytes"]);
 				}
-				count += out_bytes;
+				totalBytes += out_bytes;
 			}
 			// Guards the divisions below against a zero total; a port with no traffic gets no list
 			// row.
-			if(count > 0)
+			if(totalBytes > 0)
 			{
 				// The division is done in long arithmetic and truncates before the result becomes
 				// a float, e.g. 1 byte in and 2 bytes out give 100/3 = 33 and 200/3 = 66.
-				in_percent = (in_bytes * 100)/count;
-				out_percent = (out_bytes * 100)/count;
+				in_percent = (in_bytes * 100)/totalBytes;
+				out_percent = (out_bytes * 100)/totalBytes;
 				index = this.listViewPort.Items.Add(port.ToString()).Index;
 				// Subitem 0 is the port text, so after these adds 1 holds the in bytes, 2 the out
 				// bytes and 3 the in percentage.
@@ -504,60 +504,60 @@ namespace TelvaTor
 			// the query will not parse it.
 			sqlcom += " AND start_time >= to_date('" + EscapeSql(dateTimePStart.Text) + "','yyyy-MM-dd hh24:mi:ss')";
 			sqlcom += " AND end_time <= to_date('" + EscapeSql(dateTimePEnd.Text) + "','yyyy-MM-dd hh24:mi:ss')";
-			DataTable data1 = _dbAgent.ExeQuery(sqlcom);
-			long count = 0;
+			DataTable inRows = _dbAgent.ExeQuery(sqlcom);
+			long totalBytes = 0;
 			float in_percent = 0;
 			float out_percent = 0;
 			long in_bytes = 0;
 			long out_bytes = 0;
-			if(data1 != null && data1.Rows.Count > 0)
+			if(inRows != null && inRows.Rows.Count > 0)
 			{
-				for(i = 0;i <data1.Rows.Count;i++)
+				for(i = 0;i <inRows.Rows.Count;i++)
 				{
-					in_bytes += Convert.ToInt64(data1.Rows[i]["in_bytes"]);
+					in_bytes += Convert.ToInt64(inRows.Rows[i]["in_bytes"]);
 				}
-				count += in_bytes;
+				totalBytes += in_bytes;
 			}
 
 			string sqlcom1 = "";
 			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where ifout = '" + port + "'";
 			sqlcom1 += " AND start_time >= to_date('" + EscapeSql(dateTimePStart.Text) + "','yyyy-MM-dd hh24:mi:ss')";
 			sqlcom1 += " AND end_time <= to_date('" + EscapeSql(dateTimePEnd.Text) + "','yyyy-MM-dd hh24:mi:ss')";
-			DataTable data2 = _dbAgent.ExeQuery(sqlcom1);
-			if(data2 != null && data2.Rows.Count > 0)
+			DataTable outRows = _dbAgent.ExeQuery(sqlcom1);
+			if(outRows != null && outRows.Rows.Count > 0)
 			{
-				for(i = 0;i < data2.Rows.Count;i++)
+				for(i = 0;i < outRows.Rows.Count;i++)
 				{
-					out_bytes += Convert.ToInt64(data2.Rows[i]["in_bytes"]);
+					out_bytes += Convert.ToInt64(outRows.Rows[i]["in_bytes"]);
 				}
-				count += out_bytes;
+				totalBytes += out_bytes;
 			}
 			// With no traffic in the span no chart is built and the panel stays empty after the
 			// clear above.
-			if(count > 0)
+			if(totalBytes > 0)
 			{
-				in_percent = (in_bytes * 100)/count;
-				out_percent = (out_bytes * 100)/count;
-				DataTable _data = new DataTable();
-				_data.Columns.Add("port");//端口
-				_data.Columns.Add("流入流量百分比");
-				_data.Columns.Add("流出流量百分比");
-				DataRow newRow = _data.NewRow();
+				in_percent = (in_bytes * 100)/totalBytes;
+				out_percent = (out_bytes * 100)/totalBytes;
+				DataTable chartData = new DataTable();
+				chartData.Columns.Add("port");//端口
+				chartData.Columns.Add("流入流量百分比");
+				chartData.Columns.Add("流出流量百分比");
+				DataRow newRow = chartData.NewRow();
 				newRow["port"] = "端口 : " + port.ToString();
 				newRow["流入流量百分比"] = in_percent;
 				newRow["流出流量百分比"] = out_percent;
-				_data.Rows.Add(newRow);
-				Dundas.Charting.WinControl.Chart _chart = new Dundas.Charting.WinControl.Chart();
-				_chart.BeginInit();
-				_chart.BackColor = System.Drawing.Color.FromArgb(206,239,255);
-				ChartArea _chartArea = _chart.ChartAreas.Add("dundasChartArea");
-				_chart.Legends[0].Enabled = false;
-				_chartArea.AxisX.Title = "(端口)";
-				_chartArea.AxisY.Title = "流量百分比";
-				Series inSeries = _chart.Series.Add("InPercent");
-				Series outSeries = _chart.Series.Add("OutPercent");
+				chartData.Rows.Add(newRow);
+				Dundas.Charting.WinControl.Chart chart = new Dundas.Charting.WinControl.Chart();
+				chart.BeginInit();
+				chart.BackColor = System.Drawing.Color.FromArgb(206,239,255);
+				ChartArea chartArea = chart.ChartAreas.Add("dundasChartArea");
+				chart.Legends[0].Enabled = false;
+				chartArea.AxisX.Title = "(端口)";
+				chartArea.AxisY.Title = "流量百分比";
+				Series inSeries = chart.Series.Add("InPercent");
+				Series outSeries = chart.Series.Add("OutPercent");
 			
-				foreach(DataRow dr in _data.Rows)
+				foreach(DataRow dr in chartData.Rows)
 				{
 					// A value that cannot be converted is plotted as NaN, so each series still
 					// gets its point for the row.
@@ -574,12 +574,12 @@ namespace TelvaTor
 				}
 				inSeries.ChartArea = "dundasChartArea";
 				outSeries.ChartArea = "dundasChartArea";
-				_chartArea.AxisX.IntervalOffset = 1;
-				_chartArea.AxisX.Interval = 1;
-				_chart.Legends[0].Enabled = false;
-				_chart.EndInit();
-				_chart.Dock = DockStyle.Fill;
-				this.panelChartCol.Controls.Add(_chart);
+				chartArea.AxisX.IntervalOffset = 1;
+				chartArea.AxisX.Interval = 1;
+				chart.Legends[0].Enabled = false;
+				chart.EndInit();
+				chart.Dock = DockStyle.Fill;
+				this.panelChartCol.Controls.Add(chart);
 			}
 		}
 

@@ -1439,8 +1439,6 @@ namespace TelvaTor
                     {
                         string str = "select count(*) from PERF_CONF_THRESHOLD t where t.resid='" + SqlEscape(perfInfo.Resid)
                             + "' and t.obj_id='" + SqlEscape(perfInfo.ObjectID) + "' and t.para_name='" + SqlEscape(perfInfo.ParaEnName) + "'";
-                        // The table has two columns with the same alias here too; see the note
-                        // before line 1419.
                         if (oraAgent.ExeQuery(str).Rows[0][0].ToString() != "0")
                             continue;
 
