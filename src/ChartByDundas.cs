@@ -158,11 +158,11 @@ namespace TelvaTor
                 #endregion
 
                 // 临时计算新的图像大小，和各个区域的大小，每个点固定大小为500
-                float fLegendHeight = nPerfCount * CHART_HEIGTH + (nPerfCount + 1) * CHART_LABEL_SPACE;
+                float fTotalHeight = nPerfCount * CHART_HEIGTH + (nPerfCount + 1) * CHART_LABEL_SPACE;
                 // Converts pixels to the chart's percent coordinates. With 900: gap = 100/900*100
                 // ≈ 11.1% and area height = 300/900*100 ≈ 33.3%.
-                float chartYFloat = System.Convert.ToSingle((CHART_LABEL_SPACE / fLegendHeight) * CHART_LABEL_SPACE);
-                float chartHeigthFloat = System.Convert.ToSingle((CHART_HEIGTH / fLegendHeight) * CHART_LABEL_SPACE);
+                float chartYFloat = System.Convert.ToSingle((CHART_LABEL_SPACE / fTotalHeight) * CHART_LABEL_SPACE);
+                float chartHeigthFloat = System.Convert.ToSingle((CHART_HEIGTH / fTotalHeight) * CHART_LABEL_SPACE);
                 float chartWidthFloat = 75f;
 
                 if ((chartWidthFloat < 0) || (chartHeigthFloat < 0))
@@ -537,7 +537,7 @@ namespace TelvaTor
                 this.dundasChart.Location = new System.Drawing.Point(0, 0);
                 // The chart height in pixels equals the computed total. Docked to the top of a
                 // Panel with AutoScroll, it scrolls when taller than the host.
-                this.dundasChart.Height = System.Convert.ToInt32(fLegendHeight);
+                this.dundasChart.Height = System.Convert.ToInt32(fTotalHeight);
                 this.dundasChart.Dock = DockStyle.Top;
 
                 System.Windows.Forms.Panel panel = this.control as System.Windows.Forms.Panel;

@@ -676,10 +676,10 @@ namespace TelvaTor
                 DataTable dtTime = Pub._DBAgent.ExeQuery(strSQL);
                 DateTime currentTime = Convert.ToDateTime(dtTime.Rows[0]["currentTime"]);
 
-                // The query window starts 60 + T minutes before the server time and ends at it, so
-                // the first chart covers a full hour plus one collect cycle. For example, with T =
-                // 5 it covers 65 minutes back.
-                if (!monitorParamCollection.GetPerfSearchSql(ref strSQL, currentTime.AddMinutes(-1 * (60 + this.montiorChart.T)), currentTime))
+                // The query window starts TIME_LEN (60) + T minutes before the server time and ends
+                // at it, so the first chart covers a full hour plus one collect cycle. For example,
+                // with T = 5 it covers 65 minutes back.
+                if (!monitorParamCollection.GetPerfSearchSql(ref strSQL, currentTime.AddMinutes(-1 * (PerfDynamicView.TIME_LEN + this.montiorChart.T)), currentTime))
                 {
                     if (monitorParamCollection.GetLastError() != "") MetarMessageBox.Show(monitorParamCollection.GetLastError(), "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -916,7 +916,7 @@ namespace TelvaTor
 
         }
 
-        private void FrmPerfMonitor_Closed(object sender, System.EventArgs e)
+        private void FrmPerfDynamicView_Closed(object sender, System.EventArgs e)
         {
             this.Dispose(true);
         }

@@ -1321,7 +1321,7 @@ namespace TelvaTor
                 }
                 return;
 			}
-            string nodeGroup = tnElement.ElementEntry.ResTypeEntry.ResID; 
+            string resTypeId = tnElement.ElementEntry.ResTypeEntry.ResID; 
             string objId = tnElement.ElementEntry.ElementID;
             string objName = tnElement.ElementEntry.ElementName;
            
@@ -1336,7 +1336,7 @@ namespace TelvaTor
 				if (al_obj_id.Count == 1)
                 {
 
-                    resid = nodeGroup;
+                    resid = resTypeId;
                 }
                 // The sixth object is rolled back from all three lists and unchecked, keeping the
                 // limit at five.
@@ -1351,7 +1351,7 @@ namespace TelvaTor
                 }
                 if (al_obj_id.Count > 1)
                 {
-                    if (resid != nodeGroup)
+                    if (resid != resTypeId)
                     {
                         ObvarelMessageBox.Show("请选择同一类别的分析对象进行性能比较！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         al_obj_id.Remove(objId);
@@ -1365,7 +1365,7 @@ namespace TelvaTor
                 // when fewer than two remain.
                 if (al_obj_id.Count >= 2 && checkedListBoxMonitor.Items.Count == 0)
                 {
-                    AddPerMonter(nodeGroup );
+                    AddPerMonter(resTypeId );
                 }
                 
                

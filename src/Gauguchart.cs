@@ -346,7 +346,7 @@ namespace TelvaTor
         /// about 12 units apart vertically, starting at 25. A count outside 1–6 changes nothing,
         /// and 6 colours needles only.
         /// </summary>
-        private void GetPointColor(int Count)
+        private void ColorNeedles(int Count)
         {
             switch (Count)
             {
@@ -443,7 +443,7 @@ namespace TelvaTor
         /// <summary>
         /// Builds the dial for readings over time. Column 0 of dt holds a timestamp and column 1
         /// the value. Each row gets one needle and one label, both named by the row index, so
-        /// GetPointColor can find them. If dt is empty, only the caption changes.
+        /// ColorNeedles can find them. If dt is empty, only the caption changes.
         /// </summary>
         public Panel getChart(DataTable dt, DataTable dtlimit, MonitorParamEntry monitorParamEntry)
         {
@@ -480,7 +480,7 @@ namespace TelvaTor
                     this.gaugeContainer1.Labels.Add(labelCircular);
                 }
                 // Colouring runs after all needles exist, because it addresses them by name.
-                this.GetPointColor(dt.Rows.Count);
+                this.ColorNeedles(dt.Rows.Count);
                 if (dtlimit.Rows.Count > 0)
                 {
                     // "tend_up" equal to "1" marks a rising measure. Any other value, including
@@ -538,7 +538,7 @@ namespace TelvaTor
                         this.gaugeContainer1.Labels.Add(labelCircular);
                         // This runs once per matched object, so the colouring and the threshold
                         // bands are applied again each time a needle is added.
-                        this.GetPointColor(count);
+                        this.ColorNeedles(count);
                         if (dtlimit.Rows.Count > 0) {
                             if (dtlimit.Rows[0]["tend_up"].ToString() == "1") {
                                 this.chartRangeMinToMax(dtlimit);

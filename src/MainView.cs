@@ -340,7 +340,7 @@ namespace TelvaTor
 
 
                 #region 1 设置图形的区域数量--图形绘制区数量由图形编码区数确定
-                string strSeriesIllitemCode = "";
+                string strObjId = "";
                 string strChartFieldCode = "";
                 dundasChart.ChartAreas.Clear();
                 dundasChart.Series.Clear();
@@ -365,7 +365,7 @@ namespace TelvaTor
 
                 #region 根据监控指标排序 --- 图形排序
                 strChartFieldCode = "";
-                strSeriesIllitemCode = "";
+                strObjId = "";
                 hookDundasElement.AxisList.Clear();
 
 
@@ -436,11 +436,11 @@ namespace TelvaTor
                     int nCounter = 0;
                     foreach (DictionaryEntry e in this.monitorParamCollection.SelectedObjList)
                     {
-                        strSeriesIllitemCode = e.Key.ToString();
+                        strObjId = e.Key.ToString();
                         // A series is named "metric&&objectId". Both the point loading here and
                         // AddData rebuild names the same way, so an object id in the data that is
                         // not in SelectedObjList throws on lookup.
-                        string strTemp = strChartFieldCode + "&&" + strSeriesIllitemCode;
+                        string strTemp = strChartFieldCode + "&&" + strObjId;
 
                         #region 设置图形线条属性
                         dundasChart.Series.Add(strTemp);
@@ -453,7 +453,7 @@ namespace TelvaTor
                         dundasChart.Series[strTemp].ToolTip = "#VALX{yyyy-MM-dd HH:mm}\r\n#VALY";
                         // Every series adds an axis entry for the same Y axis. A click then fires
                         // MouseDown once per matching entry, that is once per selected object.
-                        string strTag = string.Format("$$ObjId={0}$$ParaName={1}$$UserLabel={2}", strSeriesIllitemCode, strChartFieldCode, monitorEntry.Caption);
+                        string strTag = string.Format("$$ObjId={0}$$ParaName={1}$$UserLabel={2}", strObjId, strChartFieldCode, monitorEntry.Caption);
                         DundasAxisEntry axisEntry = new DundasAxisEntry(dundasChart.ChartAreas[strChartFieldCode].AxisY, strTag);
                         hookDundasElement.AxisList.Add(axisEntry);
                         #endregion
@@ -469,7 +469,7 @@ namespace TelvaTor
                 #region  3 根据绘图区绘制集合添加图形线条
                 foreach (DataRow dr in this.dtPerfData.Rows)
                 {
-                    strSeriesIllitemCode = dr["obj_id"].ToString();
+                    strObjId = dr["obj_id"].ToString();
 
                     foreach (object objTemp in this.monitorParamCollection.PerfEntrys)
                     {
@@ -477,7 +477,7 @@ namespace TelvaTor
                         monitorEntry = entryPro.Value as MonitorParamEntry;
                         if (monitorEntry.Selected == false)
                             continue;
-                        string strTemp1 = monitorEntry.Name + "&&" + strSeriesIllitemCode;
+                        string strTemp1 = monitorEntry.Name + "&&" + strObjId;
                         dundasChart.Series[strTemp1].Points.AddXY(dr[this.strXAxisColumn], new object[] { dr[entryPro.Key.ToString()] });
                     }
                 }
@@ -493,7 +493,7 @@ namespace TelvaTor
                     m_insertTime = m_lastTime;
                     m_strObjId = this.dtPerfData.Rows[this.dtPerfData.Rows.Count - 1]["obj_id"].ToString();
 
-                    int nFieldCount = this.dtPerfData.Rows.Count;
+                    int nRowCount = this.dtPerfData.Rows.Count;
 
                     m_ListY1.Clear();
                     m_ListY2.Clear();
@@ -512,17 +512,17 @@ namespace TelvaTor
 
                         // Seeds the interpolator with the last three real points, using OLE
                         // Automation dates as x so later GetValue calls take the same units.
-                        double val1 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nFieldCount - 3, 0)][entryPro.Key.ToString()]);
-                        double x1 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nFieldCount - 3, 0)][this.strXAxisColumn]).ToOADate();
+                        double val1 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nRowCount - 3, 0)][entryPro.Key.ToString()]);
+                        double x1 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nRowCount - 3, 0)][this.strXAxisColumn]).ToOADate();
                         m_ListY1.Add(entryPro.Key, val1);
 
 
-                        double val2 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nFieldCount - 2, 0)][entryPro.Key.ToString()]);
-                        double x2 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nFieldCount - 2, 0)][this.strXAxisColumn]).ToOADate();
+                        double val2 = Convert.ToDouble(dtPerfData.Rows[Math.Max(nRowCount - 2, 0)][entryPro.Key.ToString()]);
+                        double x2 = Convert.ToDateTime(dtPerfData.Rows[Math.Max(nRowCount - 2, 0)][this.strXAxisColumn]).ToOADate();
                         m_ListY2.Add(entryPro.Key, val2);
 
-                        double val3 = Convert.ToDouble(dtPerfData.Rows[nFieldCount - 1][entryPro.Key.ToString()]);
-                        double x3 = Convert.ToDateTime(dtPerfData.Rows[nFieldCount - 1][this.strXAxisColumn]).ToOADate();
+                        double val3 = Convert.ToDouble(dtPerfData.Rows[nRowCount - 1][entryPro.Key.ToString()]);
+                        double x3 = Convert.ToDateTime(dtPerfData.Rows[nRowCount - 1][this.strXAxisColumn]).ToOADate();
                         m_ListY3.Add(entryPro.Key, val3);
 
                         binInsert.SetValues(x1, val1, x2,val2, x3, val3);
@@ -886,7 +886,7 @@ namespace TelvaTor
             try
             {
                 dundasChart.SuspendLayout();
-                string strSeriesIllitemCode = "";
+                string strObjId = "";
                 string strChartFieldCode = "";
                 MonitorParamEntry monitorEntry = null;
                 Hashtable hTableFieldEntrys = monitorParamCollection.PerfEntrys;
@@ -910,8 +910,8 @@ namespace TelvaTor
 
                     foreach (DictionaryEntry e in monitorParamCollection.SelectedObjList)
                     {
-                        strSeriesIllitemCode = e.Key.ToString();
-                        strChartFieldCode = monitorEntry.Name + "&&" + strSeriesIllitemCode;
+                        strObjId = e.Key.ToString();
+                        strChartFieldCode = monitorEntry.Name + "&&" + strObjId;
                         dundasChart.Series[strChartFieldCode].Points.Clear();
                         //改变标签的值
 
@@ -922,7 +922,7 @@ namespace TelvaTor
 
                 foreach (DataRow dr in dtPerfData.Rows)
                 {
-                    strSeriesIllitemCode = dr["obj_id"].ToString();
+                    strObjId = dr["obj_id"].ToString();
 
                     foreach (object objTemp in monitorParamCollection.PerfEntrys)
                     {
@@ -930,7 +930,7 @@ namespace TelvaTor
                         monitorEntry = entryPro.Value as MonitorParamEntry;
                         if (monitorEntry.Selected == false)
                             continue;
-                        string strTempName = monitorEntry.Name + "&&" + strSeriesIllitemCode;
+                        string strTempName = monitorEntry.Name + "&&" + strObjId;
                         dundasChart.Series[strTempName].Points.AddXY(dr[strXAxisColumn], new object[] { dr[entryPro.Key.ToString()] });
                     }
                 }

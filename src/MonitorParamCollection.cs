@@ -239,7 +239,7 @@ namespace TelvaTor
 
                 foreach (DataRow row in drs)
                 {
-                    dr = (DataRow)row;
+                    dr = row;
                     newEntry = new MonitorParamEntry();
                     newEntry.Caption = dr["chfield"].ToString().Trim(); ;
                     newEntry.Name = dr["enfield"].ToString().Trim();

@@ -429,7 +429,7 @@ namespace TelvaTor
 				this.montiorChart.T = this.monitorParamCollection.GetCollectCircle();
 				DateTime currentTime = Convert.ToDateTime(Pub._DBAgent.ExeQuery("SELECT sysdate as currentTime FROM DUAL").Rows[0]["currentTime"]);
 				string strSQL = "";
-				this.monitorParamCollection.GetPerfSearchSql(ref strSQL, currentTime.AddMinutes(-1 * (60 + this.montiorChart.T)), currentTime);
+				this.monitorParamCollection.GetPerfSearchSql(ref strSQL, currentTime.AddMinutes(-1 * (PerfDynamicView.TIME_LEN + this.montiorChart.T)), currentTime);
 				this.dtPerfData = Pub._DBAgent.ExeQuery(strSQL);
 				if (this.dtPerfData.Rows.Count == 0 || !this.montiorChart.DrawPerfChart(this.dtPerfData, this.monitorParamCollection, "start_time"))
 				{
