@@ -261,12 +261,12 @@ namespace TelvaTor
             cb.Properties.Items.Clear();
             // Loads every trend row. The item value is tend_up_id and the text is tend_up_name.
             string sql = string.Format("select tend_up_id,tend_up_name from perf_conf_threshold_trend ");
-            DataTable dRPI = oraAgent.ExeQuery(sql);
-            for (int i = 0; i < dRPI.Rows.Count; i++)
+            DataTable dtTrend = oraAgent.ExeQuery(sql);
+            for (int i = 0; i < dtTrend.Rows.Count; i++)
             {
                 ComboBoxItem cbi = new ComboBoxItem();
-                cbi.Text = dRPI.Rows[i]["tend_up_name"].ToString();
-                cbi.Value = dRPI.Rows[i]["tend_up_id"].ToString();
+                cbi.Text = dtTrend.Rows[i]["tend_up_name"].ToString();
+                cbi.Value = dtTrend.Rows[i]["tend_up_id"].ToString();
                 cb.Properties.Items.Add(cbi);
             }
         }
@@ -1119,20 +1119,20 @@ namespace TelvaTor
                                 o2.ObjectId = dtObjs.Rows[i][o.PhysicalEnfield].ToString();
                                 o2.ObjectName = dtObjs.Rows[i][o.ViewField].ToString();
                                 o2.IsValid = GetIsValid(o2.Resid, o2.ObjectId);
-                                string sql1 = null;
+                                string nodeText = null;
                                 if (isTopElement)
                                 {
                                     o2.IP = dtObjs.Rows[i]["ip"].ToString();
-                                    sql1 = o2.ObjectName + "(" + o2.IP + ")";
+                                    nodeText = o2.ObjectName + "(" + o2.IP + ")";
                                 }
                                 else
                                 {
-                                    sql1 = o2.ObjectName;
+                                    nodeText = o2.ObjectName;
                                 }
 
                                 // The node text goes into the first column. The ObjectNode in Tag
                                 // is what the later expansion reads.
-                                DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { sql1 }, treeNode);
+                                DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { nodeText }, treeNode);
                                 tn1.Tag = o2;
 
                                 // The placeholder child gives non-link nodes an expand button.
@@ -1269,8 +1269,8 @@ namespace TelvaTor
                     o2.IP = dtObjs.Rows[i]["ip"].ToString();
                     o2.SubnetworkId = dtObjs.Rows[i]["subnetwork_id"].ToString();
                     o2.IsValid = GetIsValid(o2.Resid, o2.ObjectId);
-                    string sql1=o2.ObjectName + "(" + o2.IP + ")";
-                    DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { sql1 }, treeNode);
+                    string nodeText=o2.ObjectName + "(" + o2.IP + ")";
+                    DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { nodeText }, treeNode);
                     tn1.Tag = o2;
                     // The placeholder child lets the gateway be expanded to load its phones.
                     tv.AppendNode(new object[] { "loading..." }, tn1);
@@ -1304,8 +1304,8 @@ namespace TelvaTor
                     o2.IP = dtObjs.Rows[i]["ip"].ToString();
                     o2.ObjectName = dtObjs.Rows[i]["user_label"].ToString();
                     o2.IsValid = GetIsValid(o2.Resid, o2.ObjectId);
-                    string sql = o2.ObjectName + "(" + o2.IP + ")";
-                    DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { sql }, treeNode);
+                    string nodeText = o2.ObjectName + "(" + o2.IP + ")";
+                    DevExpress.XtraTreeList.Nodes.TreeListNode tn1 = tv.AppendNode(new object[] { nodeText }, treeNode);
                     tn1.Tag = o2;
                 }
             }

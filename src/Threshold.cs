@@ -686,8 +686,8 @@ namespace TelvaTor
             this.lvThresholdInfo.TabIndex = 0;
             this.lvThresholdInfo.UseCompatibleStateImageBehavior = false;
             this.lvThresholdInfo.View = System.Windows.Forms.View.Details;
-            this.lvThresholdInfo.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
-            this.lvThresholdInfo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView1_KeyDown);
+            this.lvThresholdInfo.SelectedIndexChanged += new System.EventHandler(this.lvThresholdInfo_SelectedIndexChanged);
+            this.lvThresholdInfo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvThresholdInfo_KeyDown);
             // 
             // columnHeader1
             // 
@@ -850,7 +850,7 @@ namespace TelvaTor
             this.Name = "Threshold";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "性能门限管理";
-            this.Load += new System.EventHandler(this.ViewTemplate_Load);
+            this.Load += new System.EventHandler(this.Threshold_Load);
             ((System.ComponentModel.ISupportInitialize)(this.panel1)).EndInit();
             this.panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.tabControl1)).EndInit();
@@ -917,7 +917,7 @@ namespace TelvaTor
         /// </summary>
         /// <param name="objectId"></param>
         /// <returns></returns>
-        private bool GetThresholdNum(string objectId)
+        private bool HasThreshold(string objectId)
         {
             // count(*) always returns exactly one row, so Rows[0] exists even when the object has
             // no thresholds.
@@ -932,7 +932,7 @@ namespace TelvaTor
             return false;
         }
 
-        private void ViewTemplate_Load(object sender, System.EventArgs e)
+        private void Threshold_Load(object sender, System.EventArgs e)
         {
             ObvarelCommonSupport.ClsCommonFun.InitIcon(this);
         }
@@ -963,14 +963,14 @@ namespace TelvaTor
                         pti = (PerfThresholdInfo)lvThresholdInfo.SelectedItems[i].Tag;
                         string strSQL = "delete from perf_conf_threshold where obj_id = '"
                             + SqlEscape(pti.ObjectID) + "' AND para_name = '" + SqlEscape(pti.ParaEnName) + "'";
-                        int isDelok = oraAgent.ExeNonQuery(strSQL);
+                        int staticRowsDeleted = oraAgent.ExeNonQuery(strSQL);
                         string strSQL1 = "delete from PERF_CONF_ACTIVE_THRESHOLD where obj_id = '"
                             + SqlEscape(pti.ObjectID) + "' AND para_name = '" + SqlEscape(pti.ParaEnName) + "'";
-                        int isDel = oraAgent.ExeNonQuery(strSQL1);
+                        int activeRowsDeleted = oraAgent.ExeNonQuery(strSQL1);
                         // The sum of the rows removed from both tables decides success, so an item
                         // counts as deleted when either its static threshold or its dynamic
                         // threshold existed.
-                        if ((isDelok + isDel) > 0)
+                        if ((staticRowsDeleted + activeRowsDeleted) > 0)
                         {
                             ObvarelCommonSupport.ClsCommonFun.AddOperationLog(
                                 ObvarelCommonSupport.ClsCommonVar.GlobalCurrentUser,
@@ -1062,7 +1062,7 @@ namespace TelvaTor
                 if (((ObjectNode)tn.Tag).ObjectId == objectId)
                 {
                     //判断该对象是否还存在门限，若没有则颜色变黑
-                    if (GetThresholdNum(objectId) == false)
+                    if (HasThreshold(objectId) == false)
                     {
                         tn.ForeColor = Color.Black;
                     }
@@ -1518,7 +1518,7 @@ namespace TelvaTor
             }
         }
 
-        private void listView1_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void lvThresholdInfo_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (lvThresholdInfo.SelectedItems.Count > 0)
             {
@@ -1607,7 +1607,7 @@ namespace TelvaTor
                                 tn.Parent.Parent.Expand();
                             foreach (TreeNode ctn in tn.Parent.Nodes)
                             {
-                                if (GetThresholdNum(((ObjectNode)ctn.Tag).ObjectId) == true)
+                                if (HasThreshold(((ObjectNode)ctn.Tag).ObjectId) == true)
                                     ctn.ForeColor = Color.Blue;
                             }
                         }
@@ -1812,7 +1812,7 @@ namespace TelvaTor
         {
             // The selection is cleared before it is set, so AfterSelect fires even when the same
             // node is clicked again.
-            treeViewRes.SelectedNode = (TreeNode)null;
+            treeViewRes.SelectedNode = null;
             TreeNode tn = treeViewRes.GetNodeAt(e.X, e.Y);
             treeViewRes.SelectedNode = tn;
             if (tn == null)
@@ -1822,7 +1822,7 @@ namespace TelvaTor
             }
         }
         #region 快捷键 ctrl+A 全选事件
-        private void listView1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void lvThresholdInfo_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.Control && e.KeyCode == Keys.A)
             {

@@ -300,7 +300,7 @@ namespace TelvaTor
             this.tvObject.Size = new System.Drawing.Size(157, 161);
             this.tvObject.TabIndex = 211;
             this.tvObject.Visible = false;
-            this.tvObject.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
+            this.tvObject.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvObject_AfterCheck);
             // 
             // groupBox1
             // 
@@ -1072,7 +1072,7 @@ namespace TelvaTor
         /// TreeViewAction.Unknown and are ignored, which stops the changes these helpers make from
         /// starting the cascade again.
         /// </summary>
-        private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
+        private void tvObject_AfterCheck(object sender, TreeViewEventArgs e)
         {
             TreeNode node = e.Node;
             if (e.Node.Parent != null && e.Action != TreeViewAction.Unknown)
