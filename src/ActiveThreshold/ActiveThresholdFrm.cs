@@ -328,7 +328,7 @@ namespace TelvaTor.ActiveThreshold
         private void ShowImgs()
         {
             String sql = null;
-            Double current = 0.0, upBaseLine = 0.0, Threshold_num = 0.0;
+            Double highBaseLine = 0.0, lowBaseLine = 0.0, Threshold_num = 0.0;
 
             //参数合法性判断
             object currentObj = perfThresholdInfoBindingSource.Current;
@@ -435,18 +435,18 @@ namespace TelvaTor.ActiveThreshold
                     time = time + 0.5;
                 }
                 //上基线与当前值
-                current = Convert.ToDouble(dtRst.Rows[j][0].ToString());
+                highBaseLine = Convert.ToDouble(dtRst.Rows[j][0].ToString());
                 // For percentage units the plotted value is capped at 100. ShowUpDownPer applies
                 // the same cap to every band line.
-                if (vname == "%" && current > 100)
+                if (vname == "%" && highBaseLine > 100)
                 {
-                    current = 100;
+                    highBaseLine = 100;
                 }
-                upBaseLine = dtRst.Rows[j][1].ToString() == "" ? 0 : Convert.ToDouble(dtRst.Rows[j][1].ToString());
+                lowBaseLine = dtRst.Rows[j][1].ToString() == "" ? 0 : Convert.ToDouble(dtRst.Rows[j][1].ToString());
 
-                SeriesPoint point1 = new SeriesPoint(time, current); //current
+                SeriesPoint point1 = new SeriesPoint(time, highBaseLine); //highBaseLine
                 chartControl2.Series[0].Points.Add(point1);
-                SeriesPoint point2 = new SeriesPoint(time, upBaseLine);
+                SeriesPoint point2 = new SeriesPoint(time, lowBaseLine);
                 chartControl2.Series[1].Points.Add(point2);
 
                 if (dt.Rows[0]["fmode"].ToString() == "0")
@@ -456,25 +456,25 @@ namespace TelvaTor.ActiveThreshold
                     {
                         // Upper percentage bands scale the first query column: with a value of 80
                         // and HIGH_SEVERITY_PER of 20, the point is (1 + 20/100) * 80 = 96.
-                        Threshold_num = (1 + Convert.ToDouble(highSeverity) / 100) * current;
+                        Threshold_num = (1 + Convert.ToDouble(highSeverity) / 100) * highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 2, vname);
                     }
                     if (highPrimary != "")
                     {
-                        Threshold_num = (1 + Convert.ToDouble(highPrimary) / 100) * current;
+                        Threshold_num = (1 + Convert.ToDouble(highPrimary) / 100) * highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 3, vname);
                     }
                     if (highMinor != "")
                     {
-                        Threshold_num = (1 + Convert.ToDouble(highMinor) / 100) * current;
+                        Threshold_num = (1 + Convert.ToDouble(highMinor) / 100) * highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 4, vname);
                     }
                     if (highInfo != "")
                     {
-                        Threshold_num = (1 + Convert.ToDouble(highInfo) / 100) * current;
+                        Threshold_num = (1 + Convert.ToDouble(highInfo) / 100) * highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 5, vname);
                     }
@@ -484,25 +484,25 @@ namespace TelvaTor.ActiveThreshold
                         // Lower percentage bands scale the second query column instead: with a
                         // value of 50 and LOW_SEVERITY_PER of 10, the point is (1 - 10/100) * 50 =
                         // 45.
-                        Threshold_num = (1 - Convert.ToDouble(lowSeverity) / 100) * upBaseLine;
+                        Threshold_num = (1 - Convert.ToDouble(lowSeverity) / 100) * lowBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 6, vname);
                     }
                     if (lowPrimary != "")
                     {
-                        Threshold_num = (1 - Convert.ToDouble(lowPrimary) / 100) * upBaseLine;
+                        Threshold_num = (1 - Convert.ToDouble(lowPrimary) / 100) * lowBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 7, vname);
                     }
                     if (lowMinor != "")
                     {
-                        Threshold_num = (1 - Convert.ToDouble(lowMinor) / 100) * upBaseLine;
+                        Threshold_num = (1 - Convert.ToDouble(lowMinor) / 100) * lowBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 8, vname);
                     }
                     if (lowInfo != "")
                     {
-                        Threshold_num = (1 - Convert.ToDouble(lowInfo) / 100) * upBaseLine;
+                        Threshold_num = (1 - Convert.ToDouble(lowInfo) / 100) * lowBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 9, vname);
                     }
@@ -514,25 +514,25 @@ namespace TelvaTor.ActiveThreshold
                     {
                         // In absolute mode the tolerance is added to the value: 80 plus
                         // HIGH_SEVERITY 15 gives 95.
-                        Threshold_num = Convert.ToDouble(highSeverity) + current;
+                        Threshold_num = Convert.ToDouble(highSeverity) + highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 2, vname);
                     }
                     if (highPrimary != "")
                     {
-                        Threshold_num = Convert.ToDouble(highPrimary) + current;
+                        Threshold_num = Convert.ToDouble(highPrimary) + highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 3, vname);
                     }
                     if (highMinor != "")
                     {
-                        Threshold_num = Convert.ToDouble(highMinor) + current;
+                        Threshold_num = Convert.ToDouble(highMinor) + highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 4, vname);
                     }
                     if (highInfo != "")
                     {
-                        Threshold_num = Convert.ToDouble(highInfo) + current;
+                        Threshold_num = Convert.ToDouble(highInfo) + highBaseLine;
                         //画图
                         ShowUpDownPer(time, Threshold_num, 5, vname);
                     }
@@ -541,25 +541,25 @@ namespace TelvaTor.ActiveThreshold
                     {
                         // Lower absolute bands subtract from the second column: 50 minus
                         // LOW_SEVERITY 5 gives 45, and the result can fall below zero.
-                        Threshold_num = upBaseLine - Convert.ToDouble(lowSeverity);
+                        Threshold_num = lowBaseLine - Convert.ToDouble(lowSeverity);
                         //画图
                         ShowUpDownPer(time, Threshold_num, 6, vname);
                     }
                     if (lowPrimary != "")
                     {
-                        Threshold_num = upBaseLine - Convert.ToDouble(lowPrimary);
+                        Threshold_num = lowBaseLine - Convert.ToDouble(lowPrimary);
                         //画图
                         ShowUpDownPer(time, Threshold_num, 7, vname);
                     }
                     if (lowMinor != "")
                     {
-                        Threshold_num = upBaseLine - Convert.ToDouble(lowMinor);
+                        Threshold_num = lowBaseLine - Convert.ToDouble(lowMinor);
                         //画图
                         ShowUpDownPer(time, Threshold_num, 8, vname);
                     }
                     if (lowInfo != "")
                     {
-                        Threshold_num = upBaseLine - Convert.ToDouble(lowInfo);
+                        Threshold_num = lowBaseLine - Convert.ToDouble(lowInfo);
                         //画图
                         ShowUpDownPer(time, Threshold_num, 9, vname);
                     }
@@ -635,14 +635,14 @@ namespace TelvaTor.ActiveThreshold
                     // empty string, so that slot is skipped and no row is inserted.
                     if (dt.Rows[0][0].ToString() != "")
                     {
-                        decimal upBaseLine = decimal.Parse(dt.Rows[0][0].ToString());
-                        decimal currentLine = decimal.Parse(dt.Rows[0][1].ToString());
+                        decimal lowBaseLine = decimal.Parse(dt.Rows[0][0].ToString());
+                        decimal highBaseLine = decimal.Parse(dt.Rows[0][1].ToString());
                         // The insert lists no column names, so the value order must match the
                         // table's column order: resid, obj_id, para_name, the mean+3σ value, the
                         // mean-3σ value, then the slot time. The decimals are concatenated with
                         // the current culture's decimal separator.
                         sql = @"Insert into perf_conf_active_threshold_fun values  ('" + SqlText(resid) + "','" + SqlText(objid) + "','" + SqlText(paraname) + "'," +
-                                   currentLine + "," + upBaseLine + ", TO_DATE('" + xTime[i2].ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS'))";
+                                   highBaseLine + "," + lowBaseLine + ", TO_DATE('" + xTime[i2].ToString("yyyy-MM-dd HH:mm:ss") + "','yyyy-MM-dd HH24:MI:SS'))";
                         oraAgent.ExeNonQuery(sql);
                     }
                 }

@@ -16,7 +16,7 @@ namespace TelvaTor.ActiveThreshold
         /// <summary>
         /// Static, so one wait dialog is shared by every instance of this form.
         /// </summary>
-        private static DevExpress.Utils.WaitDialogForm w = null;
+        private static DevExpress.Utils.WaitDialogForm waitDialog = null;
         IDBAgent oraAgent = ClsDBAccess.CreateDBAgent();
         string strModelName = "性能门限";
         /// <summary>
@@ -55,7 +55,7 @@ namespace TelvaTor.ActiveThreshold
         /// </summary>
         void ShowHistoryData()
         {
-            int num = 99;//用来判断是模式0还是模式1 
+            int mode = 99;//用来判断是模式0还是模式1 
             String sql = null;
 
             if (_ActivePerfThreshold == null) return;
@@ -88,7 +88,7 @@ namespace TelvaTor.ActiveThreshold
                 if (dt.Rows[0]["FMODE"].ToString() == "0")
                 {
                     this.radioButton2.Checked = true;
-                    num = 0;
+                    mode = 0;
                     labelControl7.Visible = true;
                     labelControl8.Visible = true;
                     labelControl9.Visible = true;
@@ -101,7 +101,7 @@ namespace TelvaTor.ActiveThreshold
                 else if (dt.Rows[0][3].ToString() == "1")
                 {
                     this.radioButton1.Checked = true;
-                    num = 1;
+                    mode = 1;
                     labelControl7.Visible = false;
                     labelControl8.Visible = false;
                     labelControl9.Visible = false;
@@ -112,7 +112,7 @@ namespace TelvaTor.ActiveThreshold
                     labelControl14.Visible = false;
                 }
 
-                if (num == 0) //判断是模式0还是模式1 
+                if (mode == 0) //判断是模式0还是模式1 
                 {
                     // Each mode reads its own set of columns, with _PER for percentages and no
                     // suffix for absolute values. Both sets can be stored on the same row. If
@@ -161,7 +161,7 @@ namespace TelvaTor.ActiveThreshold
         /// </summary>
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
-            int num = 99;//用来判断是模式0还是模式1 
+            int mode = 99;//用来判断是模式0还是模式1 
             String sql = null;
 
             if (_ActivePerfThreshold == null) return;
@@ -186,7 +186,7 @@ namespace TelvaTor.ActiveThreshold
 
             if (radioButton2.Checked)
             {
-                num = 0;
+                mode = 0;
                 labelControl7.Visible = true;
                 labelControl8.Visible = true;
                 labelControl9.Visible = true;
@@ -198,7 +198,7 @@ namespace TelvaTor.ActiveThreshold
             }
             else
             {
-                num = 1;
+                mode = 1;
                 labelControl7.Visible = false;
                 labelControl8.Visible = false;
                 labelControl9.Visible = false;
@@ -210,7 +210,7 @@ namespace TelvaTor.ActiveThreshold
             }
             if (dt.Rows.Count > 0) //如果数据库中有值则展示出来
             {
-                if (num == 0) //判断是模式0还是模式1 
+                if (mode == 0) //判断是模式0还是模式1 
                 {
                     foreach (DataRow row in dt.Rows)
                     {
@@ -371,7 +371,7 @@ namespace TelvaTor.ActiveThreshold
         {
             string sql = null;
 
-            double a, b, ce, cb;
+            double highBase, lowBase, upperBand, lowerBand;
             string objId = txtOjb.SelectedValue.ToString();
             // With a single object, the id comes from ActivePerfThreshold.ObjID. Otherwise it
             // comes from the selected row of the list's DataTable.
@@ -411,11 +411,11 @@ namespace TelvaTor.ActiveThreshold
                     // Column 0 is the upper baseline and column 1 is the lower one. They go to
                     // series 0 and series 1. Series 2 to 5 are the upper tolerances and series 6
                     // to 9 are the lower ones, in severity, primary, minor, info order.
-                    a = System.Convert.ToDouble(dt.Rows[i][0].ToString());
-                    b = System.Convert.ToDouble(dt.Rows[i][1].ToString());
-                    SeriesPoint sp1 = new SeriesPoint(X, new double[] { a });
+                    highBase = System.Convert.ToDouble(dt.Rows[i][0].ToString());
+                    lowBase = System.Convert.ToDouble(dt.Rows[i][1].ToString());
+                    SeriesPoint sp1 = new SeriesPoint(X, new double[] { highBase });
                     chartControl2.Series[0].Points.Add(sp1);
-                    SeriesPoint sp2 = new SeriesPoint(X, new double[] { b });
+                    SeriesPoint sp2 = new SeriesPoint(X, new double[] { lowBase });
                     chartControl2.Series[1].Points.Add(sp2);
 
                     // Every tolerance is treated here as a percentage of the baseline, whatever
@@ -424,43 +424,43 @@ namespace TelvaTor.ActiveThreshold
                     // leaves that line undrawn.
                     if (this.UpTopEdit.Value != new decimal(0))
                     {
-                        ce = System.Convert.ToDouble((1 + System.Convert.ToDouble(this.UpTopEdit.Value) / 100)) * a;
-                        ShowUpDownPer(X, ce, 2);
+                        upperBand = (1 + System.Convert.ToDouble(this.UpTopEdit.Value) / 100) * highBase;
+                        ShowUpDownPer(X, upperBand, 2);
                     }
                     if (this.UpMainEdit.Value != new decimal(0))
                     {
-                        ce = System.Convert.ToDouble((1 + System.Convert.ToDouble(this.UpMainEdit.Value) / 100)) * a;
-                        ShowUpDownPer(X, ce, 3);
+                        upperBand = (1 + System.Convert.ToDouble(this.UpMainEdit.Value) / 100) * highBase;
+                        ShowUpDownPer(X, upperBand, 3);
                     }
                     if (this.UpSubMainEdit.Value != new decimal(0))
                     {
-                        ce = System.Convert.ToDouble((1 + System.Convert.ToDouble(this.UpSubMainEdit.Value) / 100)) * a;
-                        ShowUpDownPer(X, ce, 4);
+                        upperBand = (1 + System.Convert.ToDouble(this.UpSubMainEdit.Value) / 100) * highBase;
+                        ShowUpDownPer(X, upperBand, 4);
                     }
                     if (this.UpTipEdit.Value != new decimal(0))
                     {
-                        ce = System.Convert.ToDouble((1 + System.Convert.ToDouble(this.UpTipEdit.Value) / 100)) * a;
-                        ShowUpDownPer(X, ce, 5);
+                        upperBand = (1 + System.Convert.ToDouble(this.UpTipEdit.Value) / 100) * highBase;
+                        ShowUpDownPer(X, upperBand, 5);
                     }
                     if (this.DownTopEdit.Value != new decimal(0))
                     {
-                        cb = (1 - System.Convert.ToDouble(this.DownTopEdit.Value) / 100) * b;
-                        ShowUpDownPer(X, cb, 6);
+                        lowerBand = (1 - System.Convert.ToDouble(this.DownTopEdit.Value) / 100) * lowBase;
+                        ShowUpDownPer(X, lowerBand, 6);
                     }
                     if (this.DownMainEdit.Value != new decimal(0))
                     {
-                        cb = (1 - System.Convert.ToDouble(this.DownMainEdit.Value) / 100) * b;
-                        ShowUpDownPer(X, cb, 7);
+                        lowerBand = (1 - System.Convert.ToDouble(this.DownMainEdit.Value) / 100) * lowBase;
+                        ShowUpDownPer(X, lowerBand, 7);
                     }
                     if (this.DownSubMainEdit.Value != new decimal(0))
                     {
-                        cb = (1 - System.Convert.ToDouble(this.DownSubMainEdit.Value) / 100) * b;
-                        ShowUpDownPer(X, cb, 8);
+                        lowerBand = (1 - System.Convert.ToDouble(this.DownSubMainEdit.Value) / 100) * lowBase;
+                        ShowUpDownPer(X, lowerBand, 8);
                     }
                     if (this.DownTipEdit.Value != new decimal(0))
                     {
-                        cb = (1 - System.Convert.ToDouble(this.DownTipEdit.Value) / 100) * b;
-                        ShowUpDownPer(X, cb, 9);
+                        lowerBand = (1 - System.Convert.ToDouble(this.DownTipEdit.Value) / 100) * lowBase;
+                        ShowUpDownPer(X, lowerBand, 9);
                     }
                 }
                 #endregion
@@ -733,7 +733,7 @@ namespace TelvaTor.ActiveThreshold
                 dtDate = oraAgent.ExeQuery(querySql);
                 // An empty first or second column means there were no samples in the window, so
                 // nothing is computed.
-                if (dtDate.Rows[0][0].ToString() == "" || dtDate.Rows[0][1].ToString().ToString() == "")
+                if (dtDate.Rows[0][0].ToString() == "" || dtDate.Rows[0][1].ToString() == "")
                     return;
                 low = ((dtDate.Rows[0][0] == null) ? 0 : decimal.Parse(dtDate.Rows[0][0].ToString()));//下界
                 high = ((dtDate.Rows[0][1] == null) ? 0 : decimal.Parse(dtDate.Rows[0][1].ToString()));//上界
@@ -857,7 +857,7 @@ namespace TelvaTor.ActiveThreshold
         {
             String sql = null;
             int liH = 0;//用来计数的
-            int num = 99;//用来判断是模式0还是模式1            
+            int mode = 99;//用来判断是模式0还是模式1            
 
             try
             {
@@ -875,11 +875,11 @@ namespace TelvaTor.ActiveThreshold
 
                     if (this.radioButton2.Checked)
                     {
-                        num = 0;
+                        mode = 0;
                     }
                     else if (this.radioButton1.Checked)
                     {
-                        num = 1;
+                        mode = 1;
                     }
 
 
@@ -892,7 +892,7 @@ namespace TelvaTor.ActiveThreshold
                     if (_ActivePerfThreshold.IsInsertOrUpdate == 'I')
                     {
                         #region num为0时是按百分比来配置
-                        if (num == 0)
+                        if (mode == 0)
                         {
                             if (dt.Rows.Count == 0)
                             {
@@ -961,7 +961,7 @@ namespace TelvaTor.ActiveThreshold
                     //如果是更新
                     else if (_ActivePerfThreshold.IsInsertOrUpdate == 'U')
                     {
-                        if (num == 0)
+                        if (mode == 0)
                         {
                             UpdateModeZero(_ActivePerfThreshold.ObjID);
                             
@@ -1061,17 +1061,17 @@ namespace TelvaTor.ActiveThreshold
         {
             String sql = null;
             int liH = 0;//用来计数的
-            int num = 99;//用来判断是模式0还是模式1            
+            int mode = 99;//用来判断是模式0还是模式1            
             try
             {
                 string objStr = _ActivePerfThreshold.ObjID;
                 if (this.radioButton2.Checked)
                 {
-                    num = 0;
+                    mode = 0;
                 }
                 else if (this.radioButton1.Checked)
                 {
-                    num = 1;
+                    mode = 1;
                 }
                 sql = "select * from perf_conf_active_threshold where obj_id  is null AND para_name = '" + EscapeSql(_ActivePerfThreshold.ParaEnName) + "' and RESID='" + EscapeSql(_ActivePerfThreshold.ResID) + "'";
 
@@ -1081,7 +1081,7 @@ namespace TelvaTor.ActiveThreshold
                 if (_ActivePerfThreshold.IsInsertOrUpdate == 'I')
                 {
                     #region num为0时是按百分比来配置
-                    if (num == 0)
+                    if (mode == 0)
                     {
                         if (dt.Rows.Count == 0)
                         {
@@ -1156,7 +1156,7 @@ namespace TelvaTor.ActiveThreshold
                 //如果是更新
                 else if (_ActivePerfThreshold.IsInsertOrUpdate == 'U')
                 {
-                    if (num == 0)
+                    if (mode == 0)
                     {
                         // ObjID is set to an empty string so that the update helpers take their
                         // obj_id-is-null branch. This also changes the shared ActivePerfThreshold
@@ -1289,13 +1289,13 @@ namespace TelvaTor.ActiveThreshold
         {
             if (title != "")
             {
-                w = new DevExpress.Utils.WaitDialogForm(null, title);
-                w.Show();
+                waitDialog = new DevExpress.Utils.WaitDialogForm(null, title);
+                waitDialog.Show();
             }
             else
             {
-                w.Dispose();
-                w.Close();
+                waitDialog.Dispose();
+                waitDialog.Close();
             }
 
         }

@@ -57,7 +57,7 @@ namespace TelvaTor.ActiveThreshold
         private void ShowImgs()
         {
             string e_sql = null;
-            double dblBaseline, dblHighbia, dblValue;
+            double dblHighBaseline, dblLowBaseline, dblValue;
             double X; //时间(小时)
 
             // The caller must put a PerfThresholdInfo in Tag before the form loads; otherwise
@@ -115,143 +115,143 @@ namespace TelvaTor.ActiveThreshold
                 if (dbSet_T0.Rows.Count == 0)
                     return;
                 
-                string TP0,TP1,TP2,TP3,TP4,TP5,TP6,TP7;
+                string highSeverity,highPrimary,highMinor,highInfo,lowSeverity,lowPrimary,lowMinor,lowInfo;
 
                 // fmode "0" reads the *_PER columns as percentages; any other value reads the
                 // plain columns as absolute offsets. Only the first config row is used.
                 if (dbSet_T0.Rows[0]["fmode"].ToString()=="0")
                 {
-                    TP0 = dbSet_T0.Rows[0]["HIGH_SEVERITY_PER"].ToString();
-                    TP1 = dbSet_T0.Rows[0]["HIGH_PRIMARY_PER"].ToString();
-                    TP2 = dbSet_T0.Rows[0]["HIGH_MINOR_PER"].ToString();
-                    TP3 = dbSet_T0.Rows[0]["HIGH_INFO_PER"].ToString();
-                    TP4 = dbSet_T0.Rows[0]["LOW_SEVERITY_PER"].ToString();
-                    TP5 = dbSet_T0.Rows[0]["LOW_PRIMARY_PER"].ToString();
-                    TP6 = dbSet_T0.Rows[0]["LOW_MINOR_PER"].ToString();
-                    TP7 = dbSet_T0.Rows[0]["LOW_INFO_PER"].ToString();
+                    highSeverity = dbSet_T0.Rows[0]["HIGH_SEVERITY_PER"].ToString();
+                    highPrimary = dbSet_T0.Rows[0]["HIGH_PRIMARY_PER"].ToString();
+                    highMinor = dbSet_T0.Rows[0]["HIGH_MINOR_PER"].ToString();
+                    highInfo = dbSet_T0.Rows[0]["HIGH_INFO_PER"].ToString();
+                    lowSeverity = dbSet_T0.Rows[0]["LOW_SEVERITY_PER"].ToString();
+                    lowPrimary = dbSet_T0.Rows[0]["LOW_PRIMARY_PER"].ToString();
+                    lowMinor = dbSet_T0.Rows[0]["LOW_MINOR_PER"].ToString();
+                    lowInfo = dbSet_T0.Rows[0]["LOW_INFO_PER"].ToString();
                 }
                 else
                 {
-                    TP0 = dbSet_T0.Rows[0]["HIGH_SEVERITY"].ToString();
-                    TP1 = dbSet_T0.Rows[0]["HIGH_PRIMARY"].ToString();
-                    TP2 = dbSet_T0.Rows[0]["HIGH_MINOR"].ToString();
-                    TP3 = dbSet_T0.Rows[0]["HIGH_INFO"].ToString();
-                    TP4 = dbSet_T0.Rows[0]["LOW_SEVERITY"].ToString();
-                    TP5 = dbSet_T0.Rows[0]["LOW_PRIMARY"].ToString();
-                    TP6 = dbSet_T0.Rows[0]["LOW_MINOR"].ToString();
-                    TP7 = dbSet_T0.Rows[0]["LOW_INFO"].ToString();
+                    highSeverity = dbSet_T0.Rows[0]["HIGH_SEVERITY"].ToString();
+                    highPrimary = dbSet_T0.Rows[0]["HIGH_PRIMARY"].ToString();
+                    highMinor = dbSet_T0.Rows[0]["HIGH_MINOR"].ToString();
+                    highInfo = dbSet_T0.Rows[0]["HIGH_INFO"].ToString();
+                    lowSeverity = dbSet_T0.Rows[0]["LOW_SEVERITY"].ToString();
+                    lowPrimary = dbSet_T0.Rows[0]["LOW_PRIMARY"].ToString();
+                    lowMinor = dbSet_T0.Rows[0]["LOW_MINOR"].ToString();
+                    lowInfo = dbSet_T0.Rows[0]["LOW_INFO"].ToString();
                 }
 
                 for (int i = 0; i <= dbSet.Rows.Count - 1; i++)
                 {
                     // X is the hour with its fraction: a start_time of 13:30 gives 13.5.
-                    X = (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Hour + (Int32)DateTime.Parse(dbSet.Rows[i][2].ToString()).Minute / 60.0;
+                    X = DateTime.Parse(dbSet.Rows[i][2].ToString()).Hour + DateTime.Parse(dbSet.Rows[i][2].ToString()).Minute / 60.0;
                     // A NULL baseline column reads as "" and is drawn as 0.
-                    dblBaseline = dbSet.Rows[i][0].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][0].ToString());
-                    dblHighbia = dbSet.Rows[i][1].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][1].ToString());
+                    dblHighBaseline = dbSet.Rows[i][0].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][0].ToString());
+                    dblLowBaseline = dbSet.Rows[i][1].ToString() == "" ? 0:Convert.ToDouble(dbSet.Rows[i][1].ToString());
                     // For "%" units only the upper baseline is capped at 100; the lower baseline
                     // is drawn as read.
-                    if (_unit == "%"&&dblBaseline>100)
+                    if (_unit == "%"&&dblHighBaseline>100)
                     {
-                        dblBaseline = 100;
+                        dblHighBaseline = 100;
                     }
-                    SeriesPoint pointH = new SeriesPoint(X, new double[] {dblBaseline});
+                    SeriesPoint pointH = new SeriesPoint(X, new double[] {dblHighBaseline});
                     this.chartControl2.Series[0].Points.Add(pointH);
-                    SeriesPoint pointL = new SeriesPoint(X, new double[] { dblHighbia });
+                    SeriesPoint pointL = new SeriesPoint(X, new double[] { dblLowBaseline });
                     this.chartControl2.Series[1].Points.Add(pointL);
                     
                     if (dbSet_T0.Rows[0]["fmode"].ToString()=="0")
                     {
                         // An empty tolerance skips that band, so its series gets no point at this
                         // hour.
-                        if (TP0 != "")
+                        if (highSeverity != "")
                         {
-                            // Percentage mode scales the upper baseline, e.g. baseline 80 with TP0
+                            // Percentage mode scales the upper baseline, e.g. baseline 80 with highSeverity
                             // = 20 gives (1 + 0.2) × 80 = 96.
-                            dblValue = (1 + Convert.ToDouble(TP0) / 100) * dblBaseline;
+                            dblValue = (1 + Convert.ToDouble(highSeverity) / 100) * dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 2);
                         }
-                        if (TP1 != "")
+                        if (highPrimary != "")
                         {
-                            dblValue = (1 + Convert.ToDouble(TP1) / 100) * dblBaseline;
+                            dblValue = (1 + Convert.ToDouble(highPrimary) / 100) * dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 3);
                         }
-                        if (TP2 != "")
+                        if (highMinor != "")
                         {
-                            dblValue = (1 + Convert.ToDouble(TP2) / 100) * dblBaseline;
+                            dblValue = (1 + Convert.ToDouble(highMinor) / 100) * dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 4);
                         }
-                        if (TP3 != "")
+                        if (highInfo != "")
                         {
-                            dblValue = (1 + Convert.ToDouble(TP3) / 100) * dblBaseline;
+                            dblValue = (1 + Convert.ToDouble(highInfo) / 100) * dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 5);
                         }
-                        if (TP4 != "")
+                        if (lowSeverity != "")
                         {
                             // Lower bands scale the lower baseline down, e.g. lower baseline 50
-                            // with TP4 = 10 gives (1 − 0.1) × 50 = 45. Nothing floors the result
+                            // with lowSeverity = 10 gives (1 − 0.1) × 50 = 45. Nothing floors the result
                             // at 0.
-                            dblValue = (1 - Convert.ToDouble(TP4) / 100) * dblHighbia;
+                            dblValue = (1 - Convert.ToDouble(lowSeverity) / 100) * dblLowBaseline;
                             ShowUpDownPer(X, dblValue, 6);
                         }
-                        if (TP5 != "")
+                        if (lowPrimary != "")
                         {
-                            dblValue = (1 - Convert.ToDouble(TP5) / 100) * dblHighbia;
+                            dblValue = (1 - Convert.ToDouble(lowPrimary) / 100) * dblLowBaseline;
                             ShowUpDownPer(X, dblValue, 7);
                         }
-                        if (TP6 != "")
+                        if (lowMinor != "")
                         {
-                            dblValue = (1 - Convert.ToDouble(TP6) / 100) * dblHighbia;
+                            dblValue = (1 - Convert.ToDouble(lowMinor) / 100) * dblLowBaseline;
                             ShowUpDownPer(X, dblValue, 8);
                         }
-                        if (TP7 != "")
+                        if (lowInfo != "")
                         {
-                            dblValue = (1 - Convert.ToDouble(TP7) / 100) * dblHighbia;
+                            dblValue = (1 - Convert.ToDouble(lowInfo) / 100) * dblLowBaseline;
                             ShowUpDownPer(X, dblValue, 9);
                         }
                     }
                     else
                     {
-                        if (TP0 != "")
+                        if (highSeverity != "")
                         {
-                            // Absolute mode adds the offset, e.g. baseline 80 with TP0 = 5 gives
+                            // Absolute mode adds the offset, e.g. baseline 80 with highSeverity = 5 gives
                             // 85; the lower bands subtract, so 50 − 5 = 45.
-                            dblValue = Convert.ToDouble(TP0) + dblBaseline;
+                            dblValue = Convert.ToDouble(highSeverity) + dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 2);
                         }
-                        if (TP1 != "")
+                        if (highPrimary != "")
                         {
-                            dblValue = Convert.ToDouble(TP1) + dblBaseline;
+                            dblValue = Convert.ToDouble(highPrimary) + dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 3);
                         }
-                        if (TP2 != "")
+                        if (highMinor != "")
                         {
-                            dblValue = Convert.ToDouble(TP2) + dblBaseline;
+                            dblValue = Convert.ToDouble(highMinor) + dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 4);
                         }
-                        if (TP3 != "")
+                        if (highInfo != "")
                         {
-                            dblValue = Convert.ToDouble(TP3) + dblBaseline;
+                            dblValue = Convert.ToDouble(highInfo) + dblHighBaseline;
                             ShowUpDownPer(X, dblValue, 5);
                         }
-                        if (TP4 != "")
+                        if (lowSeverity != "")
                         {
-                            dblValue = dblHighbia - Convert.ToDouble(TP4);
+                            dblValue = dblLowBaseline - Convert.ToDouble(lowSeverity);
                             ShowUpDownPer(X, dblValue, 6);
                         }
-                        if (TP5 != "")
+                        if (lowPrimary != "")
                         {
-                            dblValue = dblHighbia - Convert.ToDouble(TP5);
+                            dblValue = dblLowBaseline - Convert.ToDouble(lowPrimary);
                             ShowUpDownPer(X, dblValue, 7);
                         }
-                        if (TP6 != "")
+                        if (lowMinor != "")
                         {
-                            dblValue = dblHighbia - Convert.ToDouble(TP6);
+                            dblValue = dblLowBaseline - Convert.ToDouble(lowMinor);
                             ShowUpDownPer(X, dblValue, 8);
                         }
-                        if (TP7 != "")
+                        if (lowInfo != "")
                         {
-                            dblValue = dblHighbia - Convert.ToDouble(TP7);
+                            dblValue = dblLowBaseline - Convert.ToDouble(lowInfo);
                             ShowUpDownPer(X, dblValue, 9);
                         }
                     }
