@@ -473,7 +473,7 @@ namespace TelvaTor
             
         }
 
-       private FrmPerfCollectTask _PerfCollectTask;
+       private FrmPerfCollectTask _frmPerfCollectTask;
        private BackgroundWorker perCollectionBg = null;
        private FrmPerfCollectTask FrmPerfCollectTask
        {
@@ -481,11 +481,11 @@ namespace TelvaTor
            {
                // A disposed form cannot be shown again, so a closed window is replaced with a new
                // instance. An open one is reused, so case 11 brings back the same window.
-               if (_PerfCollectTask == null || _PerfCollectTask.Disposing || _PerfCollectTask.IsDisposed)
+               if (_frmPerfCollectTask == null || _frmPerfCollectTask.Disposing || _frmPerfCollectTask.IsDisposed)
                {
-                   _PerfCollectTask = new FrmPerfCollectTask();
+                   _frmPerfCollectTask = new FrmPerfCollectTask();
                }
-               return _PerfCollectTask;
+               return _frmPerfCollectTask;
            }
        }
 

@@ -448,8 +448,8 @@ namespace TelvaTor.PerfCollectTask
             // current selection is kept.
             for(int i=0;i<lstTask.Items.Count;i++)
             {
-                PerfCollectTaskEntry e = (((lstTask.Items[i] as DevExpress.XtraEditors.Controls.ImageListBoxItem).Value) as ComboBoxItem).Tag as PerfCollectTaskEntry;
-                if(e.TaskID==taskID)
+                PerfCollectTaskEntry entry = (((lstTask.Items[i] as DevExpress.XtraEditors.Controls.ImageListBoxItem).Value) as ComboBoxItem).Tag as PerfCollectTaskEntry;
+                if(entry.TaskID==taskID)
                 {
                     lstTask.SelectedItem = lstTask.Items[i];
                     break;
