@@ -440,8 +440,8 @@ namespace TelvaTor
 			sqlcom = "";
 			sqlcom += "SELECT in_bytes,start_time ";
 			sqlcom += "FROM view_netflow_compressbyifindex ";
-			sqlcom += "WHERE ifin = '" + port + "' AND router_id = '" + EscapeSql(_router_id) + "'";
-			DataTable inRows = _dbAgent.ExeQuery(sqlcom);
+			sqlcom += "WHERE ifin = :port AND router_id = :router_id";
+			DataTable inRows = _dbAgent.ExeQuery(sqlcom, new string[] { "port", "router_id" }, new object[] { port, _router_id });
 			long totalBytes = 0;
 			float in_percent = 0;
 			float out_percent = 0;
@@ -456,8 +456,8 @@ namespace TelvaTor
 				totalBytes += in_bytes;
 			}
 			string sqlcom1 = "";
-			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where router_id = '" + EscapeSql(_router_id) + "' AND ifout = '" + port + "'";
-			DataTable outRows = _dbAgent.ExeQuery(sqlcom1);
+			sqlcom1 = "SELECT in_bytes FROM view_netflow_compressbyifindex where router_id = :router_id AND ifout = :port";
+			DataTable outRows = _dbAgent.ExeQuery(sqlcom1, new string[] { "router_id", "port" }, new object[] { _router_id, port });
 			if(outRows != null && outRows.Rows.Count > 0)
 			{
 				for(i = 0;i < outRows.Rows.Count;i++)
