@@ -323,18 +323,18 @@ namespace TelvaTor
         }
 
         /// <summary>
-        /// Returns the largest value in row 0, from column 1 onward. Column 0 is skipped as a key
-        /// column. For example, row 0 of ("host", 3, 9, 4) gives 9. At least one row and column 1
-        /// must exist.
+        /// Returns the largest value of column 1 over all rows. Column 0 is skipped as a key or
+        /// time column. For example, rows ("a", 3), ("b", 9), ("c", 4) give 9. At least one row
+        /// and column 1 must exist.
         /// </summary>
         private double GetParmMax(DataTable dt)
         {
             double maxValue = Convert.ToDouble(dt.Rows[0][1]);
-            for (int i = 2; i < dt.Columns.Count; i++)
+            for (int i = 1; i < dt.Rows.Count; i++)
             {
-                if (maxValue < Convert.ToDouble(dt.Rows[0][i]))
+                if (maxValue < Convert.ToDouble(dt.Rows[i][1]))
                 {
-                    maxValue = Convert.ToDouble(dt.Rows[0][i]);
+                    maxValue = Convert.ToDouble(dt.Rows[i][1]);
                 }
             }
             return maxValue;
@@ -453,9 +453,9 @@ namespace TelvaTor
             this.gaugeContainer1.Labels["indexName"].ToolTip = monitorParamEntry.Caption + "(" + monitorParamEntry.Unit + ")";
             if (dt.Rows.Count > 0)
             {
-                // The first row's value is passed as max and the last row's as min. Without
-                // limits, the scale therefore depends on row order, not on the true maximum.
-                this.setSigleScaleMaxAndMin(Convert.ToDouble(dt.Rows[0][1]), Convert.ToDouble(dt.Rows[dt.Rows.Count - 1][1]), dtlimit);
+                // The largest reading is passed as max and the last row's as min, so every needle
+                // fits on the scale.
+                this.setSigleScaleMaxAndMin(this.GetParmMax(dt), Convert.ToDouble(dt.Rows[dt.Rows.Count - 1][1]), dtlimit);
                 string index = "";
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -509,8 +509,8 @@ namespace TelvaTor
             if (dt.Rows.Count > 0)
             {
                 double maxValue = this.GetParmMax(dt);
-                // The scale spans 0 to the largest value in row 0, so every compared needle fits
-                // on the dial.
+                // The scale spans 0 to the largest value of all rows, so every compared needle
+                // fits on the dial.
                 this.setSigleScaleMaxAndMin(maxValue, 0.0, dtlimit);
                 int count = 1;
                 foreach (System.Collections.DictionaryEntry entry in hsObjects)
@@ -737,8 +737,8 @@ namespace TelvaTor
             }
             else
             {
-                // If the series differs, the first-row value is used as the maximum as it stands,
-                // without headroom.
+                // Otherwise the largest value is used as the maximum as it stands, without
+                // headroom.
                 this.gaugeContainer1.CircularGauges["Default"].Scales["Default"].Maximum = max;
             }
         }

@@ -162,7 +162,10 @@ namespace TelvaTor
             if (!this.Disposing && !this.IsDisposed)
             {
                 //刷新
-                if (e.Result != null)
+                // A failed query is reported; reading e.Result would rethrow its error.
+                if (e.Error != null)
+                    ShowInfo(e.Error.Message);
+                else if (e.Result != null)
                 {
                     DataTable temp = e.Result as DataTable;
                     ShowRouters(temp);
@@ -238,9 +241,9 @@ namespace TelvaTor
                     int lindex = Caption.LastIndexOf("(");
                     int rindex = Caption.LastIndexOf(")");
                     // When the label has no brackets, both indexes are -1, so len is 0 and the id
-                    // is kept.
+                    // is kept; so it is when no ")" follows the last "(".
                     int len = rindex - lindex;
-                    if (len != 0)
+                    if (len > 0)
                     {
                         strRealRouterIP = Caption.Substring(lindex + 1, len - 1);
                     }

@@ -603,12 +603,12 @@ namespace TelvaTor
 
         /// <summary>
         /// Re-checks the object this dialog was opened for. Runs only when the "select all" node
-        /// carries no Tag, and needs the tree to have a root node; InitObjectTree removes the root
-        /// when nothing was found, and Nodes[0] then throws.
+        /// carries no Tag; InitObjectTree removes the root when nothing was found, and then there
+        /// is nothing to check.
         /// </summary>
         private void BindObjectTree(bool isChild)
         {
-            if (tvObject.Nodes[0].Tag == null)
+            if (tvObject.Nodes.Count > 0 && tvObject.Nodes[0].Tag == null)
             {
                 //绑定节点
                 foreach (TreeNode tn in tvObject.Nodes[0].Nodes)

@@ -128,9 +128,16 @@ namespace TelvaTor.ActiveThreshold
             this.Invoke(new MethodInvoker(delegate()
             {
                 ComputeUpDownValueDelegate dele = ((System.Runtime.Remoting.Messaging.AsyncResult)IAresult).AsyncDelegate as ComputeUpDownValueDelegate;
-                // EndInvoke rethrows any exception from the worker. If that happens, the progress
-                // form stays open and sbtnCompute stays disabled.
-                bool re = dele.EndInvoke(IAresult);
+                // EndInvoke rethrows any exception from the worker. It is shown here, and the
+                // progress form and sbtnCompute are restored as after a successful run.
+                try
+                {
+                    dele.EndInvoke(IAresult);
+                }
+                catch (Exception ex)
+                {
+                    MetarMessageBox.Show(ex.Message, "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 waitBusy("");
                 Cursor = Cursors.WaitCursor;
                 ShowImgs();
@@ -768,7 +775,7 @@ namespace TelvaTor.ActiveThreshold
                         }
                         cNode.IsValid = isValid.ToString();
                         ht.Add(cNode.ObjectId, cNode.Resid);
-                        if (tnNode.Nodes.Count > 1)
+                        if (tnNode.Nodes.Count > 0)
                         {
                             for (int i = 0; i < tnNode.Nodes.Count; i++)
                             {
@@ -800,7 +807,7 @@ namespace TelvaTor.ActiveThreshold
                         }
                         cNode.IsValid = isValid.ToString();
                         ht.Add(cNode.ObjectId, cNode.Resid);
-                        if (tnNode.Nodes.Count > 1)
+                        if (tnNode.Nodes.Count > 0)
                         {
                             for (int i = 0; i < tnNode.Nodes.Count; i++)
                             {

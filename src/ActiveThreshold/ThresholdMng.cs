@@ -963,13 +963,13 @@ namespace TelvaTor.ActiveThreshold
                     {
                         if (mode == 0)
                         {
-                            UpdateModeZero(_ActivePerfThreshold.ObjID);
+                            UpdateModeZero(objStr);
                             
                         }
                         else
                         {
                             
-                            UpdateModeOne(_ActivePerfThreshold.ObjID);
+                            UpdateModeOne(objStr);
                         }
                     }
                 }
@@ -1000,13 +1000,13 @@ namespace TelvaTor.ActiveThreshold
             else
             {
                 string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY ='{0}', HIGH_PRIMARY='{1}', HIGH_MINOR = '{2}', HIGH_INFO = '{3}',LOW_INFO='{4}',LOW_MINOR='{5}',LOW_PRIMARY='{6}',LOW_SEVERITY='{7}',FMODE=1 where obj_id = '{8}' and para_name = '{9}'";
-                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ObjID), EscapeSql(_ActivePerfThreshold.ParaEnName));
+                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(objpar), EscapeSql(_ActivePerfThreshold.ParaEnName));
                 sql = tempSql;
             }
 
             if (oraAgent.ExeNonQuery(sql) > 0)
             {
-                ClsCommonFun.AddOperationLog(ClsCommonVar.GlobalCurrentUser, "4", "对象性能门限管理", "修改" + IdHelp.IdToDescription(_ActivePerfThreshold.ObjID) + "的性能门限值", "1");
+                ClsCommonFun.AddOperationLog(ClsCommonVar.GlobalCurrentUser, "4", "对象性能门限管理", "修改" + IdHelp.IdToDescription(objpar) + "的性能门限值", "1");
                 ClsShowSuggestMessage.ShowModifyMessage(strModelName, "", true);
             }
             else
@@ -1032,13 +1032,13 @@ namespace TelvaTor.ActiveThreshold
             else
             {
                 string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY_PER ='{0}', HIGH_PRIMARY_PER='{1}', HIGH_MINOR_PER = '{2}', HIGH_INFO_PER = '{3}',LOW_INFO_PER='{4}',LOW_MINOR_PER='{5}',LOW_PRIMARY_PER='{6}',LOW_SEVERITY_PER='{7}',FMODE=0 where obj_id = '{8}' and para_name = '{9}'";
-                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ObjID), EscapeSql(_ActivePerfThreshold.ParaEnName));
+                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(objpar), EscapeSql(_ActivePerfThreshold.ParaEnName));
                 sql = tempSql;
             }
 
             if (oraAgent.ExeNonQuery(sql) > 0)
             {
-                ClsCommonFun.AddOperationLog(ClsCommonVar.GlobalCurrentUser, "4", "对象性能门限管理", "修改" + IdHelp.IdToDescription(_ActivePerfThreshold.ObjID) + "的性能门限值", "1");
+                ClsCommonFun.AddOperationLog(ClsCommonVar.GlobalCurrentUser, "4", "对象性能门限管理", "修改" + IdHelp.IdToDescription(objpar) + "的性能门限值", "1");
                 ClsShowSuggestMessage.ShowModifyMessage(strModelName, "", true);
             }
             else
@@ -1306,8 +1306,7 @@ namespace TelvaTor.ActiveThreshold
         }
 
         /// <summary>
-        /// ShowImgs runs on a separate thread at the highest priority, and Join makes this
-        /// handler wait for it to finish before returning.
+        /// ShowImgs reads the list and draws the chart, so it runs here on the form's thread.
         /// </summary>
         private void txtOjb_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1318,10 +1317,7 @@ namespace TelvaTor.ActiveThreshold
             {
                 chartControl2.Series[i].Points.Clear();
             }
-            System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(ShowImgs));
-            th.Priority = System.Threading.ThreadPriority.Highest;
-            th.Start();
-            th.Join();
+            ShowImgs();
         }
 
     }

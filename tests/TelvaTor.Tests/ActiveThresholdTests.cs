@@ -114,6 +114,46 @@ namespace TelvaTor.Tests
             }
         }
 
+        // Mend ActiveThresholdFrm.cs:133: the worker's error went unhandled through Invoke and ended the program.
+        [Fact]
+        public void Compute_ShowsADatabaseErrorAndGivesTheButtonBack()
+        {
+            ActiveThresholdFrm f = Open("cpu_usage");
+            Host.Exec("rename table perf_active_threshold_common to perf_active_threshold_common_off");
+            try
+            {
+                Host.Invoke(f, "sbtnCompute_Click", null, EventArgs.Empty);
+                Control compute = Host.Field<Control>(f, "sbtnCompute");
+                Assert.True(Host.WaitFor(() => compute.Enabled));
+                Assert.Contains("PERF_ACTIVE_THRESHOLD_COMMON", ObvarelMessageBox.LastText.ToUpper());
+                Assert.Empty(Application.OpenForms.OfType<FrmProgress>());
+            }
+            finally
+            {
+                Host.Exec("rename table perf_active_threshold_common_off to perf_active_threshold_common");
+                f.Close();
+            }
+        }
+
+        // Mend ActiveThresholdFrm.cs:771: an object's only sub-object was left out when its type was enabled.
+        [Fact]
+        public void EnableOnTheTypeNode_ReachesARoutersOnlyPort()
+        {
+            Host.Exec("insert into perf_conf_active_threshold (resid,obj_id,para_name,fmode,valid) values ('0102','T14P1','cpu_usage',0,0)");
+            ActiveThresholdFrm f = (ActiveThresholdFrm)Host.Call(2, null);
+            f.Show();
+            try
+            {
+                TreeView tree = Host.Field<DevExpress.XtraTreeList.TreeList>(f, "treeList1");
+                Rectangle b = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "路由器").Bounds;
+                Host.Invoke(f, "treeList1_MouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, b.X + 5, b.Y + b.Height / 2, 0));
+                Host.Invoke(f, "barbtnOpen_ItemClick", null, null);
+                Assert.Equal("T14P1=1 T14R1=1", string.Join(" ", Host.Query("select obj_id, valid from perf_conf_active_threshold where obj_id like 'T14%' order by obj_id")
+                    .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "=" + r[1])));
+            }
+            finally { f.Close(); }
+        }
+
         [Fact]
         public void HolidyMap_DrawsHalfHourSlotsBetweenTheHours()
         {

@@ -33,6 +33,7 @@ namespace TelvaTor.Tests
         public void Dispose()
         {
             Host.Exec("delete from netflow_white where ip_address like '10.18.%'");
+            Host.Exec("delete from conf_ne_router where id like 'T18%'");
             Host.Exec("delete from netflow_router_resource where router_id = :p0", Router);
             Host.Exec("delete from view_netflow_compressbyifindex where router_id = :p0", Router);
             if (Host.Query("show tables like :p0", "nf_ip_" + DateTime.Today.ToString("yyyyMMdd")).Rows.Count > 0)
@@ -55,13 +56,16 @@ namespace TelvaTor.Tests
             return panel;
         }
 
+        // Also the mend NetFlowAnalyse.cs:246: a router label with "(" and no ")" after it threw.
         [Fact]
         public void NetFlowAnalyse_ShowsTheTrafficOfTheObjectsIp()
         {
             PutFlow();
+            Host.Exec("insert into conf_ne_router values ('T18R1','T18路由(甲',:p0)", Router);
             using (Form host = new Form())
             {
                 NetFlowAnalyse panel = OpenAnalyse("10.18.0.5", host);
+                Assert.Equal("T18路由(甲", Host.Field<DevExpress.XtraTreeList.TreeList>(panel, "trLstObj").Nodes.First(n => Router.Equals(n.Tag)).GetDisplayText(0));
                 var detail = Host.Field<PanelControl>(panel, "pnlAnalyseResult").Controls.OfType<FrmNetFlowDislpayByCondition>().Single();
                 var dst = (IList)Host.Field<DevExpress.XtraGrid.GridControl>(detail, "gridCtrDST").DataSource;
                 Assert.Equal("10.18.0.9", Prop(dst.Cast<object>().Single(), "DstIP"));
@@ -78,6 +82,28 @@ namespace TelvaTor.Tests
                 NetFlowAnalyse panel = OpenAnalyse("10.18.0.6", host);
                 Assert.Empty(Host.Field<PanelControl>(panel, "pnlAnalyseResult").Controls.OfType<FrmNetFlowDislpayByCondition>());
                 Assert.Equal("未采集到该设备流量信息！", ObvarelMessageBox.LastText);
+            }
+        }
+
+        // Mend NetFlowAnalyse.cs:165: after a failed refresh the buttons stayed disabled and the status showing.
+        [Fact]
+        public void NetFlowAnalyse_RefreshShowsADatabaseErrorAndGivesTheButtonsBack()
+        {
+            using (Form host = new Form())
+            {
+                NetFlowAnalyse panel = (NetFlowAnalyse)Host.Call(15, "T18res$$10.18.0.5");
+                host.Controls.Add(panel);
+                host.Show();
+                Host.Exec("rename table conf_ne_ip2port to conf_ne_ip2port_off");
+                try
+                {
+                    Host.Invoke(panel, "popBtnRefresh_Click", null, EventArgs.Empty);
+                    Control refresh = Host.Field<Control>(panel, "popBtnRefresh");
+                    Assert.True(Host.WaitFor(() => refresh.Enabled));
+                    Assert.False(Host.Field<PictureBox>(panel, "pcbStatus").Visible);
+                    Assert.Contains("CONF_NE_IP2PORT", ObvarelMessageBox.LastText.ToUpper());
+                }
+                finally { Host.Exec("rename table conf_ne_ip2port_off to conf_ne_ip2port"); }
             }
         }
 

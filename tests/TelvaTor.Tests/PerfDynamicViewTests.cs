@@ -185,7 +185,14 @@ namespace TelvaTor.Tests
             Assert.Equal(108.0, dial.Scales["Default"].Maximum, 6);
             Assert.Equal(new[] { "cRgreen", "cRpink", "cRyellow", "cRorange", "cRRed" }, dial.Ranges.Cast<CircularRange>().Select(r => r.Name).ToArray());
             g.Dispose();
+            // Mend Gauguchart.cs:458: without limits the scale ended at the first reading, below a later larger one.
+            g = new Gauguchart();
+            g.getChart(Host.Query("SELECT start_time, cpu_usage FROM perf_router WHERE obj_id = 'T19R1' AND start_time > sysdate - interval 15 minute ORDER BY cpu_usage"), NoLimit(), Cpu());
+            Assert.Equal(50.0, Gauge(g).CircularGauges["Default"].Scales["Default"].Maximum, 6);
+            g.Dispose();
         }
+
+        static DataTable NoLimit() { return Host.Query("SELECT * FROM perf_conf_threshold WHERE obj_id = 'none'"); }
 
         /// <summary>Mend Gauguchart.cs:150: the wide bands read all four thresholds, a missing one threw.</summary>
         [Fact]
@@ -213,6 +220,12 @@ namespace TelvaTor.Tests
             Assert.Equal(new[] { 21.0, 32.0 }, dial.Pointers.Cast<CircularPointer>().Select(p => p.Value).OrderBy(v => v).ToArray());
             Assert.Equal(new[] { 25f, 37f }, new[] { "0", "1" }.Select(n => Gauge(g).Labels[n].Location.Y).ToArray());
             Assert.Equal(5, dial.Ranges.Cast<CircularRange>().Select(r => r.Name).Distinct().Count());
+            g.Dispose();
+            // Mend Gauguchart.cs:511: without limits the scale ended at row 0's value, below the other objects'.
+            g = new Gauguchart();
+            g.getCompareChart(Host.Query("SELECT obj_id, cpu_usage FROM perf_router WHERE start_time > sysdate - interval 5 minute ORDER BY cpu_usage"), NoLimit(), Cpu(),
+                new System.Collections.Hashtable { { "obj_id = 'T19R1'", "T19实时路由" }, { "obj_id = 'T19R2'", "T19新路由" } });
+            Assert.Equal(32.0, Gauge(g).CircularGauges["Default"].Scales["Default"].Maximum, 6);
             g.Dispose();
         }
     }

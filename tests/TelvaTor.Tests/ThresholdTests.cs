@@ -141,6 +141,10 @@ namespace TelvaTor.Tests
                 Assert.Equal("95|85|1", Scalar("select value1||'|'||value2||'|'||tend_up from perf_conf_threshold where obj_id='T15R2' and para_name='mem_usage'"));
                 Assert.Equal("内存利用率(%)", lv.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
             }
+            // Mend Threshold_Add.cs:611: for a type that lists no objects the dialog could not be created.
+            Host.Exec("delete from conf_ne_router where id like 'T15%'");
+            using (Threshold_Add d = new Threshold_Add("T15R2", "T15路由乙", "", "T15"))
+                Assert.Equal("T15路由乙", Host.Field<Control>(d, "txtObjectName").Text);
         }
 
         [Fact]
@@ -263,6 +267,24 @@ namespace TelvaTor.Tests
                 }
                 Assert.Equal("0|12|95", Scalar("select fmode||'|'||round(high_severity_per)||'|'||round(high_severity) from perf_conf_active_threshold where obj_id='T15R1'"));
             }
+        }
+
+        // Mend ThresholdMng.cs:966: an update of several objects used the whole id list as obj_id and saved none.
+        [Fact]
+        public void Mng_UpdateSavesEachOfSeveralObjects()
+        {
+            Host.Exec("insert into perf_conf_active_threshold (resid,obj_id,para_name,fmode) values ('T15','T15R1','cpu_usage',1),('T15','T15R2','cpu_usage',1)");
+            using (Threshold f = Open())
+            using (ThresholdMng m = new ThresholdMng { frmThreshod = f, ActivePerfThreshold = new ActivePerfThreshold {
+                ResID = "T15", ResName = "T15设备", ObjID = "T15R1,T15R2", ParaEnName = "cpu_usage", ParaChName = "CPU利用率", IsInsertOrUpdate = 'U' } })
+            {
+                m.Show();
+                Host.Field<RadioButton>(m, "radioButton1").Checked = true;
+                Host.Field<NumericUpDown>(m, "UpMainEdit").Value = 77;
+                Host.Invoke(m, "sbtnConfirm_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("T15R1=77 T15R2=77", string.Join(" ", Host.Query("select obj_id, round(high_primary) from perf_conf_active_threshold where resid='T15' order by obj_id")
+                .Rows.Cast<DataRow>().Select(r => r[0] + "=" + r[1])));
         }
 
         static ThresholdMng OpenTypeMng(Threshold f)
