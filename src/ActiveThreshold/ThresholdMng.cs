@@ -265,7 +265,7 @@ namespace TelvaTor.ActiveThreshold
 
             //展示对象下拉框
             #region 显示对象及对应数据
-            if (_ActivePerfThreshold.ObjID != null)
+            if (!string.IsNullOrEmpty(_ActivePerfThreshold.ObjID))
             {
                 string[] objs = _ActivePerfThreshold.ObjID.Split(',');
                 txtOjb.Items.Clear();
@@ -696,12 +696,13 @@ namespace TelvaTor.ActiveThreshold
                     if (dtDate.Rows[0][0].ToString() != "0")
                     {
                         // Only the month and day are stored in the config table, so the year has
-                        // to be rebuilt here. For December it is taken from 365 days ago. For
-                        // other months it is the current year. For example, on 5 January, 28
-                        // December becomes last year's date.
+                        // to be rebuilt here. For December it is the year of the day looked at.
+                        // For other months it is the current year. For example, on 5 January, 28
+                        // December becomes last year's date, and on 17 December, 16 December
+                        // stays in this year.
                         if (month == 12)
                         {
-                            dateStr.Append((DateTime.Today.AddDays(-365).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
+                            dateStr.Append((DateTime.Today.AddDays(-i).Year).ToString() + "-" + month.ToString().PadLeft(2, '0') + "-" + day.ToString().PadLeft(2, '0'));
                         }
                         else
                         {
@@ -848,10 +849,10 @@ namespace TelvaTor.ActiveThreshold
 
         #region 点击确认相应事件
         /// <summary>
-        /// Saves the tolerances. A null ObjID means the general configuration, which UIOperation
-        /// handles. Otherwise each comma-separated object is handled in turn. On insert, an object
-        /// gets a new row, or an existing row has its mode columns and FMODE replaced. On update,
-        /// UpdateModeZero or UpdateModeOne is called.
+        /// Saves the tolerances. A null or empty ObjID means the general configuration, which
+        /// UIOperation handles. Otherwise each comma-separated object is handled in turn. On
+        /// insert, an object gets a new row, or an existing row has its mode columns and FMODE
+        /// replaced. On update, UpdateModeZero or UpdateModeOne is called.
         /// </summary>
         private void sbtnConfirm_Click(object sender, EventArgs e)
         {
@@ -862,7 +863,7 @@ namespace TelvaTor.ActiveThreshold
             try
             {
                 //创建配置
-                if (_ActivePerfThreshold.ObjID == null)
+                if (string.IsNullOrEmpty(_ActivePerfThreshold.ObjID))
                 {
                     UIOperation();
                     return;
@@ -993,8 +994,8 @@ namespace TelvaTor.ActiveThreshold
             string sql = null;
             if (objpar == "")
             {
-                string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY ='{0}', HIGH_PRIMARY='{1}', HIGH_MINOR = '{2}', HIGH_INFO = '{3}',LOW_INFO='{4}',LOW_MINOR='{5}',LOW_PRIMARY='{6}',LOW_SEVERITY='{7}',FMODE=1 where obj_id is null and para_name = '{8}'";
-                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ParaEnName));
+                string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY ='{0}', HIGH_PRIMARY='{1}', HIGH_MINOR = '{2}', HIGH_INFO = '{3}',LOW_INFO='{4}',LOW_MINOR='{5}',LOW_PRIMARY='{6}',LOW_SEVERITY='{7}',FMODE=1 where obj_id is null and para_name = '{8}' and RESID='{9}'";
+                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ParaEnName), EscapeSql(_ActivePerfThreshold.ResID));
                 sql = tempSql;
             }
             else
@@ -1025,8 +1026,8 @@ namespace TelvaTor.ActiveThreshold
             string sql = null;
             if (objpar == "")
             {
-                string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY_PER ='{0}', HIGH_PRIMARY_PER='{1}', HIGH_MINOR_PER = '{2}', HIGH_INFO_PER = '{3}',LOW_INFO_PER='{4}',LOW_MINOR_PER='{5}',LOW_PRIMARY_PER='{6}',LOW_SEVERITY_PER='{7}',FMODE=0 where obj_id is null and para_name = '{8}'";
-                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ParaEnName));
+                string strSql = "update perf_conf_active_threshold set HIGH_SEVERITY_PER ='{0}', HIGH_PRIMARY_PER='{1}', HIGH_MINOR_PER = '{2}', HIGH_INFO_PER = '{3}',LOW_INFO_PER='{4}',LOW_MINOR_PER='{5}',LOW_PRIMARY_PER='{6}',LOW_SEVERITY_PER='{7}',FMODE=0 where obj_id is null and para_name = '{8}' and RESID='{9}'";
+                string tempSql = string.Format(strSql, UpTopEdit.Value, UpMainEdit.Value, UpSubMainEdit.Value, UpTipEdit.Value, DownTipEdit.Value, DownSubMainEdit.Value, DownMainEdit.Value, DownTopEdit.Value, EscapeSql(_ActivePerfThreshold.ParaEnName), EscapeSql(_ActivePerfThreshold.ResID));
                 sql = tempSql;
             }
             else

@@ -15,7 +15,7 @@ namespace TelvaTor.Tests
             "delete from dic_resrelation where noderesid='T15'", "delete from dic_resinfo where resid='T15'",
             "delete from dic_resdictionary where resid='T15'", "delete from dic_resperfindex where resid='T15'",
             "delete from conf_ne_router where id like 'T15%'", "delete from perf_router where obj_id like 'T15%'",
-            "delete from perf_conf_threshold where resid='T15' or obj_id like 'T15%'", "delete from perf_conf_active_threshold where resid='T15' or obj_id like 'T15%'",
+            "delete from perf_conf_threshold where resid='T15' or obj_id like 'T15%'", "delete from perf_conf_active_threshold where resid like 'T15%' or obj_id like 'T15%'",
             "delete from perf_conf_active_threshold_fun where resid='T15'" };
 
         public ThresholdTests()
@@ -309,6 +309,31 @@ namespace TelvaTor.Tests
                 Host.Field<NumericUpDown>(m, "UpMainEdit").Value = 88;
                 Host.Invoke(m, "sbtnConfirm_Click", null, EventArgs.Empty);
                 Assert.Equal("1|88", Scalar("select fmode||'|'||round(high_primary) from perf_conf_active_threshold where resid='T15' and obj_id is null and para_name='cpu_usage'"));
+            }
+        }
+
+        // Mends ThresholdMng.cs:998/1021: updating one type's general tolerances overwrote the rows of every type with that
+        // metric; ThresholdMng.cs:865: a second save took the emptied object id for an object and failed on the absent
+        // parent form; ThresholdMng.cs:268: the form opened on the emptied id listed one blank object instead of all.
+        [Fact]
+        public void Mng_UpdateOfTypeKeepsOtherTypesRowsAndListsAllObjectsAfter()
+        {
+            Host.Exec("insert into perf_conf_active_threshold (resid,obj_id,para_name,fmode,high_primary) values ('T15',null,'cpu_usage',1,10),('T15B',null,'cpu_usage',1,10)");
+            using (Threshold f = Open())
+            using (ThresholdMng m = OpenTypeMng(f))
+            {
+                Host.Field<NumericUpDown>(m, "UpMainEdit").Value = 88;
+                Host.Invoke(m, "sbtnConfirm_Click", null, EventArgs.Empty);
+                Assert.Equal("T15=88 T15B=10", string.Join(" ", Host.Query("select resid, round(high_primary) from perf_conf_active_threshold where obj_id is null and para_name='cpu_usage' and resid like 'T15%' order by resid")
+                    .Rows.Cast<DataRow>().Select(r => r[0] + "=" + r[1])));
+                Host.Field<NumericUpDown>(m, "UpMainEdit").Value = 66;
+                Host.Invoke(m, "sbtnConfirm_Click", null, EventArgs.Empty);
+                Assert.Equal("66", Scalar("select round(high_primary) from perf_conf_active_threshold where obj_id is null and resid='T15'"));
+                using (ThresholdMng again = new ThresholdMng { frmThreshod = f, ActivePerfThreshold = m.ActivePerfThreshold })
+                {
+                    again.Show();
+                    Assert.Equal(2, Host.Field<ListBox>(again, "txtOjb").Items.Count);
+                }
             }
         }
 
