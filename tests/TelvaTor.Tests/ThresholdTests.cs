@@ -312,8 +312,8 @@ namespace TelvaTor.Tests
             }
         }
 
-        // Mends ThresholdMng.cs:998/1021: updating one type's general tolerances overwrote the rows of every type with that
-        // metric; ThresholdMng.cs:865: a second save took the emptied object id for an object and failed on the absent
+        // Mends ThresholdMng.cs:997/1029: updating one type's general tolerances overwrote the rows of every type with that
+        // metric; ThresholdMng.cs:866: a second save took the emptied object id for an object and failed on the absent
         // parent form; ThresholdMng.cs:268: the form opened on the emptied id listed one blank object instead of all.
         [Fact]
         public void Mng_UpdateOfTypeKeepsOtherTypesRowsAndListsAllObjectsAfter()
