@@ -241,7 +241,7 @@ namespace TelvaTor
                     int lindex = Caption.LastIndexOf("(");
                     int rindex = Caption.LastIndexOf(")");
                     // When the label has no brackets, both indexes are -1, so len is 0 and the id
-                    // is kept; so it is when no ")" follows the last "(".
+                    // is kept, as it is when no ")" follows the last "(".
                     int len = rindex - lindex;
                     if (len > 0)
                     {

@@ -269,7 +269,7 @@ namespace TelvaTor.Tests
             }
         }
 
-        // Mend ThresholdMng.cs:966: an update of several objects used the whole id list as obj_id and saved none.
+        // Mend ThresholdMng.cs:967: an update of several objects used the whole id list as obj_id and saved none.
         [Fact]
         public void Mng_UpdateSavesEachOfSeveralObjects()
         {
